@@ -1,0 +1,84 @@
+#region Using Directives
+
+// Use the managed namespace for ADO.NET.
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+#endregion
+
+namespace DAL.SQLServer {
+    /// <summary>
+    /// Reads stored procedures and their definition text using the shared object query.
+    /// </summary>
+    public class SQLServerStoredProcedureAccess : IStoredProcedureAccess {
+
+        private Project project;
+        private SQLServerAccess db;
+
+        public SQLServerStoredProcedureAccess(Project project) {
+            this.project = project;
+            this.db = new SQLServerAccess(project.Connection.connectionString());
+        }
+
+        public List<StoredProcedure> GetStoredProcedures(string extendedPropertyName, string filter) {
+            List <StoredProcedure> storedProcedures = new List<StoredProcedure>();
+            SqlConnection connection = new SqlConnection(project.Connection.connectionString());
+
+            // Passing false lists every matching procedure; an empty result gives an empty list,
+            // never null.
+            SqlCommand sqlCommand = new SqlCommand(SQLServerCommandTexts.GetObjects(extendedPropertyName, new string[] { SysObjectTypes.SQL_STORED_PROCEDURE }, filter, false), connection);
+            sqlCommand.CommandType = CommandType.Text;
+            
+            SqlDataReader r = db.GetReader(sqlCommand, true);
+            
+            while (r.Read()) {
+                storedProcedures.Add(new StoredProcedure(
+                    SQLServerAccess.GetSafeString(r, 0), //name  
+                    SQLServerAccess.GetSafeString(r, 4), //additional properties
+                    SQLServerAccess.GetSafeString(r, 5),
+                    r.GetDateTime(2), r.GetDateTime(3), project));
+            }
+            r.Close();
+            
+            sqlCommand.Connection.Close();
+
+            return storedProcedures;
+        }
+
+        /// <summary>
+        /// The true flag limits GetObjects to a single object; null is returned when nothing
+        /// matches.
+        /// </summary>
+        public StoredProcedure GetSingle(string extendedPropertyName, string filter) {
+            StoredProcedure storedProcedure = null;
+            SqlConnection connection = new SqlConnection(project.Connection.connectionString());
+            SqlCommand sqlCommand = new SqlCommand(SQLServerCommandTexts.GetObjects(extendedPropertyName, new string[] { SysObjectTypes.SQL_STORED_PROCEDURE }, filter, true), connection);
+            sqlCommand.CommandType = CommandType.Text;
+
+            SqlDataReader r = db.GetReader(sqlCommand, true);
+            if (r.Read()) {
+                storedProcedure = new StoredProcedure(
+                    SQLServerAccess.GetSafeString(r, 0), //name
+                    SQLServerAccess.GetSafeString(r, 4), // additional properties
+                    SQLServerAccess.GetSafeString(r, 5),
+                    r.GetDateTime(2), r.GetDateTime(3), project);
+            }
+            r.Close();
+
+            sqlCommand.Connection.Close();
+
+            // Runs only after the first reader and its connection are closed, so two readers never
+            // share one connection.
+            SqlCommand defCommand = new SqlCommand(SQLServerCommandTexts.GetProcedureDefinition(filter), new SqlConnection(project.Connection.connectionString()));
+            defCommand.CommandType = CommandType.Text;
+            SqlDataReader defReader = db.GetReader(defCommand, true);
+            if (defReader.Read()) {
+                // Throws when no procedure row was found but the definition query returns text.
+                storedProcedure.Definition = defReader.GetString(0);
+            }
+            defReader.Close();
+
+            return storedProcedure;
+        }
+    }
+}

@@ -1,0 +1,67 @@
+using SQutiLResources;
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+
+namespace DAL.SQLServer
+{
+    public class SQLServerTableAccess : ITableAccess
+    {
+        private SQLServerAccess db;
+        private Project project;
+
+        public SQLServerTableAccess(Project project)
+        {
+            this.project = project;
+            this.db = new SQLServerAccess(project.Connection.connectionString());
+        }
+
+        public List<Table> GetTables(string extendedPropertyName, string filter)
+        {
+            if (string.IsNullOrEmpty(project.Connection.database))
+            {
+                throw new Exception("Please specify a database");
+            }
+            var tables = new List<Table>();
+            var command = new SqlCommand(SQLServerCommandTexts.GetObjects(extendedPropertyName, new string[]{ SysObjectTypes.USER_TABLE}, filter), new SqlConnection(project.Connection.connectionString()));
+            command.CommandType = System.Data.CommandType.Text;
+            SqlDataReader reader = db.GetReader(command);
+            while (reader.Read())
+            {
+                tables.Add(new Table(SQLServerAccess.GetSafeString(reader, 0), SQLServerAccess.GetSafeString(reader, 4), SQLServerAccess.GetSafeString(reader, 5), "", reader.GetDateTime(2), reader.GetDateTime(3), project));
+            }
+            reader.Close();
+            return tables;
+        }
+
+        public Table GetSingle(string extendedPropertyName, string tableName)
+        {
+            if (string.IsNullOrEmpty(project.Connection.database))
+            {
+                throw new Exception("Please specify a database");
+            }
+            Table table = null;
+            var command = new SqlCommand(SQLServerCommandTexts.GetObjects(extendedPropertyName, new string[] { SysObjectTypes.USER_TABLE }, tableName, queryingObject: true), new SqlConnection(project.Connection.connectionString()));
+            command.CommandType = System.Data.CommandType.Text;
+            SqlDataReader reader = db.GetReader(command);
+            if (reader.Read())
+            {
+                table = new Table(SQLServerAccess.GetSafeString(reader, 0), SQLServerAccess.GetSafeString(reader, 4), SQLServerAccess.GetSafeString(reader, 5), "", reader.GetDateTime(2), reader.GetDateTime(3), project);
+            }
+            reader.Close();
+            return table;
+        }
+
+        public bool Save(Table table)
+        {
+            if (table.Description == null || table.Description == "")
+            {
+                return new SQLServerExtendedPropertyAccess(project.Connection, project.PropertyName).delete(table, project.PropertyName);
+            }
+            else
+            {
+                return new SQLServerExtendedPropertyAccess(project.Connection, project.PropertyName).save(table, project.PropertyName);
+            }
+        }
+    }
+}

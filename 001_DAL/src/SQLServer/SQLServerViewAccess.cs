@@ -1,0 +1,75 @@
+using SQutiLResources;
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+
+namespace DAL.SQLServer
+{
+    public class SQLServerViewAccess : IViewAccess
+    {
+        private Project project;
+        private SQLServerAccess db;
+
+        public SQLServerViewAccess(Project project)
+        {
+            this.project = project;
+            this.db = new SQLServerAccess(project.Connection.connectionString());
+        }
+
+        public List<View> GetViews(string extendedPropertyName, string filter)
+        {
+            var views = new List<View>();
+            var command = new SqlCommand(SQLServerCommandTexts.GetObjects(extendedPropertyName, new string[] { SysObjectTypes.VIEW }, filter), new SqlConnection(project.Connection.connectionString()));
+            command.CommandType = System.Data.CommandType.Text;
+            SqlDataReader reader = db.GetReader(command);
+            while (reader.Read())
+            {
+                views.Add(new View(project,
+                        SQLServerAccess.GetSafeString(reader, 0),
+                        SQLServerAccess.GetSafeString(reader, 4),
+                        SQLServerAccess.GetSafeString(reader, 5),
+                        reader.GetDateTime(2),
+                        reader.GetDateTime(3)));
+            }
+            reader.Close();
+            command.Connection.Close();
+            return views;
+        }
+
+        public View GetSingle(string extendedPropertyName, string tableName)
+        {
+            if (string.IsNullOrEmpty(project.Connection.database))
+            {
+                throw new Exception("Please specify a database");
+            }
+            View view = null;
+            var command = new SqlCommand(SQLServerCommandTexts.GetObjects(extendedPropertyName, new string[] { SysObjectTypes.VIEW }, tableName, queryingObject: true), new SqlConnection(project.Connection.connectionString()));
+            command.CommandType = System.Data.CommandType.Text;
+            SqlDataReader reader = db.GetReader(command);
+            if (reader.Read())
+            {
+                view = new View(project,
+                        SQLServerAccess.GetSafeString(reader, 0),
+                        SQLServerAccess.GetSafeString(reader, 4),
+                        SQLServerAccess.GetSafeString(reader, 5),
+                        reader.GetDateTime(2),
+                        reader.GetDateTime(3));
+            }
+            reader.Close();
+            command.Connection.Close();
+            return view;
+        }
+
+        public bool Save(View view)
+        {
+            if (view.Description == null || view.Description == "")
+            {
+                return new SQLServerExtendedPropertyAccess(project.Connection, project.PropertyName).delete(view, project.PropertyName);
+            }
+            else
+            {
+                return new SQLServerExtendedPropertyAccess(project.Connection, project.PropertyName).save(view, project.PropertyName);
+            }
+        }
+    }
+}
