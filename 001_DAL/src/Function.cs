@@ -48,7 +48,6 @@ namespace DAL
 
         public void RaiseSaved()
         {
-            _hasChanges = true;
             Saved(this, null);
         }
 

@@ -66,9 +66,6 @@ namespace DAL
 
         public void RaiseSaved()
         {
-            // After every save, even a successful one, the table is left marked as changed, unlike
-            // View and StoredProcedure.
-            _hasChanges = true;
             Saved(this, null);
         }
         #endregion
@@ -139,6 +136,7 @@ namespace DAL
                 }
             }
 
+            _hasChanges = !success;
             RaiseSaved();
             return success;
         }

@@ -68,8 +68,6 @@ namespace DAL
 
         public void RaiseSaved()
         {
-            // hasChanges is always true after save, whatever the result.
-            _hasChanges = true;
             Saved(this, null);
         }
         #endregion
@@ -135,6 +133,7 @@ namespace DAL
             success = EPA.save(this, _project.PropertyName, table);
 
             // Saved is raised even when the save fails.
+            _hasChanges = !success;
             RaiseSaved();
             return success;
         }

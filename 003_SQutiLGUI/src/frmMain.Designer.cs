@@ -693,6 +693,7 @@ namespace SQutiLGUI {
             this.mnuSaveAs.Name = "mnuSaveAs";
             this.mnuSaveAs.Text = "Save &As";
             this.mnuSaveAs.Visibility = Telerik.WinControls.ElementVisibility.Visible;
+            this.mnuSaveAs.Click += new System.EventHandler(this.mnuSaveAs_Click);
             // 
             // mnuSave
             // 

@@ -883,11 +883,17 @@ namespace SQutiLGUI
 
         private void mnuSave_Click(object sender, EventArgs e)
         {
+            SaveProject();
+        }
+
+        private void mnuSaveAs_Click(object sender, EventArgs e)
+        {
+            SaveAs();
         }
 
         private void radMenuItem1_Click(object sender, EventArgs e)
         {
-
+            Close();
         }
 
         private void radDock1_ActiveWindowChanged(object sender, DockWindowEventArgs e)
@@ -976,7 +982,7 @@ namespace SQutiLGUI
             }
 
             // create tab
-            UserControls.ctlTableSpaceGrid doc = new ctlTableSpaceGrid(project, this);
+            UserControls.ctlTableSpaceUsage doc = new ctlTableSpaceUsage(project);
             doc.Dock = DockStyle.Fill;
 
             HostWindow host = new HostWindow(doc, DockType.Document);

@@ -25,6 +25,8 @@ namespace DAL.SQLServer
             // The query is chosen by functionType, so the caller's type string must match what
             // getFunctionParameters expects.
             SqlCommand sqlCommand = new SqlCommand(SQLServerCommandTexts.getFunctionParameters(function.name, _project.PropertyName, functionType), new SqlConnection(_project.Connection.connectionString()));
+            sqlCommand.Parameters.AddWithValue("@name", function.name);
+            sqlCommand.Parameters.AddWithValue("@propertyName", _project.PropertyName);
             sqlCommand.CommandType = System.Data.CommandType.Text;
             SqlDataReader r = db.GetReader(sqlCommand, true);
             

@@ -20,6 +20,8 @@ namespace DAL.SQLServer
         {
             List<Function> functions = new List<Function>();
             SqlCommand com = new SqlCommand(SQLServerCommandTexts.GetObjects(extendedPropertyName, new string[] { SysObjectTypes.AGGREGATE }, filter, false), new SqlConnection(project.Connection.connectionString()));
+            com.Parameters.AddWithValue("@propertyName", (object)extendedPropertyName ?? System.DBNull.Value);
+            com.Parameters.AddWithValue("@filter", "%" + filter + "%");
             com.CommandType = CommandType.Text;
             SqlDataReader reader = db.GetReader(com, true);
 
@@ -39,6 +41,8 @@ namespace DAL.SQLServer
         {
             Function single = null;
             SqlCommand com = new SqlCommand(SQLServerCommandTexts.GetObjects(extendedPropertyName, new string[] { SysObjectTypes.AGGREGATE }, filter, true), new SqlConnection(project.Connection.connectionString()));
+            com.Parameters.AddWithValue("@propertyName", (object)extendedPropertyName ?? System.DBNull.Value);
+            com.Parameters.AddWithValue("@filter", filter);
             com.CommandType = CommandType.Text;
             SqlDataReader reader = db.GetReader(com, true);
 
@@ -50,6 +54,7 @@ namespace DAL.SQLServer
             com.Connection.Close();
 
             SqlCommand com1 = new SqlCommand(SQLServerCommandTexts.GetProcedureDefinition(filter), new SqlConnection(project.Connection.connectionString()));
+            com1.Parameters.AddWithValue("@name", filter);
             com1.CommandType = CommandType.Text;
             SqlDataReader reader1 = db.GetReader(com1, true);
 

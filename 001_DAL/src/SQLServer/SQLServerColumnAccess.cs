@@ -18,6 +18,8 @@ namespace DAL.SQLServer
         {
             List<Column> columns = new List<Column>();
             SqlCommand com = new SqlCommand(SQLServerCommandTexts.GetColumns(tableName, _project.PropertyName), new SqlConnection(_project.Connection.connectionString()));
+            com.Parameters.AddWithValue("@tableName", tableName);
+            com.Parameters.AddWithValue("@propertyName", _project.PropertyName);
             
             com.CommandType = System.Data.CommandType.Text;
             SqlDataReader reader = db.GetReader(com, true); 

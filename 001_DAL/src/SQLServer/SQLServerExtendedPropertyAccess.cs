@@ -92,7 +92,7 @@ namespace DAL.SQLServer {
         }
 
         public bool delete(Trigger trigger, string propertyName, Table table) {
-            return delete(table.schema, Level0ObjectTypes.SCHEMA, table.name, Level1ObjectTypes.TABLE, trigger.name, Level2ObjectTypes.TRIGGER, propertyName);
+            return delete(table.schema, Level0ObjectTypes.SCHEMA, table.name, Level1ObjectTypes.TABLE, Level2ObjectTypes.TRIGGER, trigger.name, propertyName);
         }
 
         public bool delete(View view, string propertyName) {
@@ -115,6 +115,10 @@ namespace DAL.SQLServer {
         private bool save(string Level0ObjectName, string Level0ObjectType, string Level1ObjectName, string Level1ObjectType, string Level2ObjectName, string Level2ObjectType, string PropertyName, string PropertyValue) {
             SqlConnection connection = new SqlConnection(_connection.connectionString());
             SqlCommand sqlCommand = new SqlCommand(SQLServerCommandTexts.SaveExtendedProperty(Level0ObjectName, Level0ObjectType, Level1ObjectName, Level1ObjectType, Level2ObjectName, Level2ObjectType, PropertyName, PropertyValue), connection);
+            sqlCommand.Parameters.AddWithValue("@propertyName", PropertyName);
+            sqlCommand.Parameters.AddWithValue("@level0name", Level0ObjectName);
+            sqlCommand.Parameters.AddWithValue("@level1name", Level1ObjectName);
+            sqlCommand.Parameters.AddWithValue("@level2name", (object)Level2ObjectName ?? DBNull.Value);
             sqlCommand.CommandType = CommandType.Text;
             // Null and empty descriptions both store an empty string, so the property is written
             // rather than skipped.
@@ -142,6 +146,10 @@ namespace DAL.SQLServer {
         private bool delete(string Level0ObjectName, string Level0ObjectType, string Level1ObjectName, string Level1ObjectType, string Level2ObjectType, string Level2ObjectName, string PropertyName) {
             SqlConnection connection = new SqlConnection(_connection.connectionString());
             SqlCommand sqlCommand = new SqlCommand(SQLServerCommandTexts.DropExtendedProperty(Level0ObjectName, Level0ObjectType, Level1ObjectName, Level1ObjectType, Level2ObjectName, Level2ObjectType, PropertyName), connection);
+            sqlCommand.Parameters.AddWithValue("@propertyName", PropertyName);
+            sqlCommand.Parameters.AddWithValue("@level0name", Level0ObjectName);
+            sqlCommand.Parameters.AddWithValue("@level1name", Level1ObjectName);
+            sqlCommand.Parameters.AddWithValue("@level2name", (object)Level2ObjectName ?? DBNull.Value);
             sqlCommand.CommandType = CommandType.Text;
             int? n;
             try {

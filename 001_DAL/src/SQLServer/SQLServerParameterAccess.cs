@@ -38,6 +38,8 @@ namespace DAL.SQLServer {
         public List<Parameter> GetParametersSQL(StoredProcedure procedure, IDBUpdatable parent) {
             List<Parameter> parameters = new List<Parameter>();
             SqlCommand sqlCommand = new SqlCommand(SQLServerCommandTexts.getParameters(procedure.name, _project.PropertyName), new SqlConnection(_project.Connection.connectionString()));
+            sqlCommand.Parameters.AddWithValue("@name", procedure.name);
+            sqlCommand.Parameters.AddWithValue("@propertyName", _project.PropertyName);
             sqlCommand.CommandType = System.Data.CommandType.Text;
             SqlDataReader r = db.GetReader(sqlCommand, true);
             

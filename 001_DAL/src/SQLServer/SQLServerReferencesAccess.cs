@@ -25,6 +25,7 @@ namespace DAL.SQLServer
             }
             List<String> tables = new List<String>();
             SqlCommand com = new SqlCommand(SQLServerCommandTexts.GetIncomingTableReferences(TableName), new SqlConnection(project.Connection.connectionString()));
+            com.Parameters.AddWithValue("@name", TableName);
             com.CommandType = CommandType.Text;
             SqlDataReader reader = db.GetReader(com, true);
 
@@ -46,6 +47,7 @@ namespace DAL.SQLServer
             }
             List<String> tables = new List<String>();
             SqlCommand com = new SqlCommand(SQLServerCommandTexts.GetOutgoingTables(TableName), new SqlConnection(project.Connection.connectionString()));
+            com.Parameters.AddWithValue("@name", TableName);
             com.CommandType = CommandType.Text;
             SqlDataReader reader = db.GetReader(com, true);
 
@@ -69,6 +71,7 @@ namespace DAL.SQLServer
             }
             List<String> tables = new List<String>();
             SqlCommand com = new SqlCommand(SQLServerCommandTexts.GetTablesInView(TableName), new SqlConnection(project.Connection.connectionString()));
+            com.Parameters.AddWithValue("@name", TableName);
             com.CommandType = CommandType.Text;
             SqlDataReader reader = db.GetReader(com, true);
 
@@ -90,6 +93,7 @@ namespace DAL.SQLServer
             }
             List<String> tables = new List<String>();
             SqlCommand com = new SqlCommand(SQLServerCommandTexts.GetViewsInView(TableName), new SqlConnection(project.Connection.connectionString()));
+            com.Parameters.AddWithValue("@name", TableName);
             com.CommandType = CommandType.Text;
             SqlDataReader reader = db.GetReader(com, true);
 
@@ -111,6 +115,7 @@ namespace DAL.SQLServer
             }
             List<String> tables = new List<String>();
             SqlCommand com = new SqlCommand(SQLServerCommandTexts.GetViewsThatUseTable(TableName), new SqlConnection(project.Connection.connectionString()));
+            com.Parameters.AddWithValue("@name", TableName);
             com.CommandType = CommandType.Text;
             SqlDataReader reader = db.GetReader(com, true);
 
@@ -131,6 +136,7 @@ namespace DAL.SQLServer
             }
             Dictionary<string, string> tables = new Dictionary<string, string>();
             SqlCommand com = new SqlCommand(SQLServerCommandTexts.GetProcsThatUseTable(TableName), new SqlConnection(project.Connection.connectionString()));
+            com.Parameters.AddWithValue("@name", TableName);
             com.CommandType = CommandType.Text;
             SqlDataReader reader = db.GetReader(com, true);
 
@@ -152,6 +158,7 @@ namespace DAL.SQLServer
             }
             List<String> tables = new List<String>();
             SqlCommand com = new SqlCommand(SQLServerCommandTexts.GetTablesInProc(TableName), new SqlConnection(project.Connection.connectionString()));
+            com.Parameters.AddWithValue("@name", TableName);
             com.CommandType = CommandType.Text;
             SqlDataReader reader = db.GetReader(com, true);
 
@@ -173,6 +180,7 @@ namespace DAL.SQLServer
             }
             Dictionary<string, string> tables = new Dictionary<string, string>();
             SqlCommand com = new SqlCommand(SQLServerCommandTexts.GetProcsInProc(TableName), new SqlConnection(project.Connection.connectionString()));
+            com.Parameters.AddWithValue("@name", TableName);
             com.CommandType = CommandType.Text;
             SqlDataReader reader = db.GetReader(com, true);
 
@@ -195,6 +203,7 @@ namespace DAL.SQLServer
             }
             List<String> tables = new List<String>();
             SqlCommand com = new SqlCommand(SQLServerCommandTexts.GetViewsInProc(TableName), new SqlConnection(project.Connection.connectionString()));
+            com.Parameters.AddWithValue("@name", TableName);
             com.CommandType = CommandType.Text;
             SqlDataReader reader = db.GetReader(com, true);
 
@@ -216,6 +225,7 @@ namespace DAL.SQLServer
             }
             Dictionary<string, string> tables = new Dictionary<string, string>();
             SqlCommand com = new SqlCommand(SQLServerCommandTexts.GetProcsThatUseProc(TableName), new SqlConnection(project.Connection.connectionString()));
+            com.Parameters.AddWithValue("@name", TableName);
             com.CommandType = CommandType.Text;
             SqlDataReader reader = db.GetReader(com, true);
 
@@ -236,6 +246,7 @@ namespace DAL.SQLServer
             }
             List<String> tables = new List<String>();
             SqlCommand com = new SqlCommand(SQLServerCommandTexts.GetTriggersInTable(TableName), new SqlConnection(project.Connection.connectionString()));
+            com.Parameters.AddWithValue("@name", TableName);
             com.CommandType = CommandType.Text;
             SqlDataReader reader = db.GetReader(com, true);
 

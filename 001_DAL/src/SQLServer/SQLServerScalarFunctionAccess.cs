@@ -29,6 +29,8 @@ namespace DAL.SQLServer {
             // Only the scalar type code is requested, so table functions never appear in this
             // list.
             SqlCommand sqlCommand = new SqlCommand(SQLServerCommandTexts.GetObjects(extendedPropertyName, new string[] { SysObjectTypes.SCALAR_FUNCTION }, filter, false), connection);
+            sqlCommand.Parameters.AddWithValue("@propertyName", (object)extendedPropertyName ?? System.DBNull.Value);
+            sqlCommand.Parameters.AddWithValue("@filter", "%" + filter + "%");
             sqlCommand.CommandType = CommandType.Text;
             
             SqlDataReader r = db.GetReader(sqlCommand, true);
@@ -54,6 +56,8 @@ namespace DAL.SQLServer {
             Function function = null;
             SqlConnection connection = new SqlConnection(project.Connection.connectionString());
             SqlCommand sqlCommand = new SqlCommand(SQLServerCommandTexts.GetObjects(extendedPropertyName, new string[] { SysObjectTypes.SCALAR_FUNCTION }, filter, true), connection);
+            sqlCommand.Parameters.AddWithValue("@propertyName", (object)extendedPropertyName ?? System.DBNull.Value);
+            sqlCommand.Parameters.AddWithValue("@filter", filter);
             sqlCommand.CommandType = CommandType.Text;
 
             SqlDataReader r = db.GetReader(sqlCommand, true);
@@ -71,6 +75,7 @@ namespace DAL.SQLServer {
             // A separate connection is used for the definition because the object reader's
             // connection has already been closed.
             SqlCommand defCommand = new SqlCommand(SQLServerCommandTexts.GetProcedureDefinition(filter), new SqlConnection(project.Connection.connectionString()));
+            defCommand.Parameters.AddWithValue("@name", filter);
             defCommand.CommandType = CommandType.Text;
             SqlDataReader defReader = db.GetReader(defCommand, true);
             if (defReader.Read()) {

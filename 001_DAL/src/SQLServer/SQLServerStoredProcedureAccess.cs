@@ -27,6 +27,8 @@ namespace DAL.SQLServer {
             // Passing false lists every matching procedure; an empty result gives an empty list,
             // never null.
             SqlCommand sqlCommand = new SqlCommand(SQLServerCommandTexts.GetObjects(extendedPropertyName, new string[] { SysObjectTypes.SQL_STORED_PROCEDURE }, filter, false), connection);
+            sqlCommand.Parameters.AddWithValue("@propertyName", (object)extendedPropertyName ?? System.DBNull.Value);
+            sqlCommand.Parameters.AddWithValue("@filter", "%" + filter + "%");
             sqlCommand.CommandType = CommandType.Text;
             
             SqlDataReader r = db.GetReader(sqlCommand, true);
@@ -53,6 +55,8 @@ namespace DAL.SQLServer {
             StoredProcedure storedProcedure = null;
             SqlConnection connection = new SqlConnection(project.Connection.connectionString());
             SqlCommand sqlCommand = new SqlCommand(SQLServerCommandTexts.GetObjects(extendedPropertyName, new string[] { SysObjectTypes.SQL_STORED_PROCEDURE }, filter, true), connection);
+            sqlCommand.Parameters.AddWithValue("@propertyName", (object)extendedPropertyName ?? System.DBNull.Value);
+            sqlCommand.Parameters.AddWithValue("@filter", filter);
             sqlCommand.CommandType = CommandType.Text;
 
             SqlDataReader r = db.GetReader(sqlCommand, true);
@@ -70,6 +74,7 @@ namespace DAL.SQLServer {
             // Runs only after the first reader and its connection are closed, so two readers never
             // share one connection.
             SqlCommand defCommand = new SqlCommand(SQLServerCommandTexts.GetProcedureDefinition(filter), new SqlConnection(project.Connection.connectionString()));
+            defCommand.Parameters.AddWithValue("@name", filter);
             defCommand.CommandType = CommandType.Text;
             SqlDataReader defReader = db.GetReader(defCommand, true);
             if (defReader.Read()) {

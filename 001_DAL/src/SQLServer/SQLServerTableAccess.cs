@@ -24,8 +24,10 @@ namespace DAL.SQLServer
             }
             var tables = new List<Table>();
             var command = new SqlCommand(SQLServerCommandTexts.GetObjects(extendedPropertyName, new string[]{ SysObjectTypes.USER_TABLE}, filter), new SqlConnection(project.Connection.connectionString()));
+            command.Parameters.AddWithValue("@propertyName", (object)extendedPropertyName ?? DBNull.Value);
+            command.Parameters.AddWithValue("@filter", "%" + filter + "%");
             command.CommandType = System.Data.CommandType.Text;
-            SqlDataReader reader = db.GetReader(command);
+            SqlDataReader reader = db.GetReader(command, true);
             while (reader.Read())
             {
                 tables.Add(new Table(SQLServerAccess.GetSafeString(reader, 0), SQLServerAccess.GetSafeString(reader, 4), SQLServerAccess.GetSafeString(reader, 5), "", reader.GetDateTime(2), reader.GetDateTime(3), project));
@@ -42,8 +44,10 @@ namespace DAL.SQLServer
             }
             Table table = null;
             var command = new SqlCommand(SQLServerCommandTexts.GetObjects(extendedPropertyName, new string[] { SysObjectTypes.USER_TABLE }, tableName, queryingObject: true), new SqlConnection(project.Connection.connectionString()));
+            command.Parameters.AddWithValue("@propertyName", (object)extendedPropertyName ?? DBNull.Value);
+            command.Parameters.AddWithValue("@filter", tableName);
             command.CommandType = System.Data.CommandType.Text;
-            SqlDataReader reader = db.GetReader(command);
+            SqlDataReader reader = db.GetReader(command, true);
             if (reader.Read())
             {
                 table = new Table(SQLServerAccess.GetSafeString(reader, 0), SQLServerAccess.GetSafeString(reader, 4), SQLServerAccess.GetSafeString(reader, 5), "", reader.GetDateTime(2), reader.GetDateTime(3), project);

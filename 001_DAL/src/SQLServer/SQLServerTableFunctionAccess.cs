@@ -28,6 +28,8 @@ namespace DAL.SQLServer {
             // The final false asks GetObjects for every match rather than a single object, unlike
             // GetSingle.
             SqlCommand sqlCommand = new SqlCommand(SQLServerCommandTexts.GetObjects(extendedPropertyName, new string[] { "TF", SysObjectTypes.INLINED_TABLE_FUNCTION }, filter, false), connection);
+            sqlCommand.Parameters.AddWithValue("@propertyName", (object)extendedPropertyName ?? System.DBNull.Value);
+            sqlCommand.Parameters.AddWithValue("@filter", "%" + filter + "%");
             sqlCommand.CommandType = CommandType.Text;
             
             SqlDataReader r = db.GetReader(sqlCommand, true);
@@ -56,6 +58,8 @@ namespace DAL.SQLServer {
             Function function = null;
             SqlConnection connection = new SqlConnection(project.Connection.connectionString());
             SqlCommand sqlCommand = new SqlCommand(SQLServerCommandTexts.GetObjects(extendedPropertyName, new string[] { "TF", SysObjectTypes.INLINED_TABLE_FUNCTION }, filter, true), connection);
+            sqlCommand.Parameters.AddWithValue("@propertyName", (object)extendedPropertyName ?? System.DBNull.Value);
+            sqlCommand.Parameters.AddWithValue("@filter", filter);
             sqlCommand.CommandType = CommandType.Text;
 
             SqlDataReader r = db.GetReader(sqlCommand, true);
@@ -75,6 +79,7 @@ namespace DAL.SQLServer {
             // The definition is fetched on its own connection after the first reader is closed, so
             // only one reader is ever open per connection.
             SqlCommand defCommand = new SqlCommand(SQLServerCommandTexts.GetProcedureDefinition(filter), new SqlConnection(project.Connection.connectionString()));
+            defCommand.Parameters.AddWithValue("@name", filter);
             defCommand.CommandType = CommandType.Text;
             SqlDataReader defReader = db.GetReader(defCommand, true);
             if (defReader.Read()) {

@@ -24,6 +24,8 @@ namespace DAL.SQLServer
             }
             List<Trigger> triggers = new List<Trigger>();
             SqlCommand com = new SqlCommand(SQLServerCommandTexts.GetObjects(extendedPropertyName, new string[] { SysObjectTypes.TRIGGER }, filter, false), new SqlConnection(project.Connection.connectionString()));
+            com.Parameters.AddWithValue("@propertyName", (object)extendedPropertyName ?? DBNull.Value);
+            com.Parameters.AddWithValue("@filter", "%" + filter + "%");
             com.CommandType = CommandType.Text;
             SqlDataReader reader = db.GetReader(com, true);
 
@@ -52,6 +54,8 @@ namespace DAL.SQLServer
             }
             Trigger trigger = null;
             SqlCommand com = new SqlCommand(SQLServerCommandTexts.GetObjects(extendedPropertyName, new string[] { SysObjectTypes.TRIGGER }, triggerName, true), new SqlConnection(project.Connection.connectionString()));
+            com.Parameters.AddWithValue("@propertyName", (object)extendedPropertyName ?? DBNull.Value);
+            com.Parameters.AddWithValue("@filter", triggerName);
             com.CommandType = CommandType.Text;
             SqlDataReader reader = db.GetReader(com, true);
 
@@ -69,15 +73,17 @@ namespace DAL.SQLServer
             reader.Close();
 
             SqlCommand com1 = new SqlCommand(SQLServerCommandTexts.GetTriggerEvents(triggerName), new SqlConnection(project.Connection.connectionString()));
+            com1.Parameters.AddWithValue("@name", triggerName);
             com1.CommandType = CommandType.Text;
             SqlDataReader reader1 = db.GetReader(com1, true);
 
-            if (reader1.Read())
+            while (reader1.Read())
             {
                 trigger.events.Add(new TriggerEvent((EventTypes)reader1.GetInt32(0),reader1.GetBoolean(1),reader1.GetBoolean(2),reader1.GetBoolean(3))); 
             }
             reader1.Close();
             SqlCommand com2 = new SqlCommand(SQLServerCommandTexts.GetTriggerDefinition(triggerName), new SqlConnection(project.Connection.connectionString()));
+            com2.Parameters.AddWithValue("@name", triggerName);
             com2.CommandType = CommandType.Text;
             SqlDataReader reader2 = db.GetReader(com2, true);
 

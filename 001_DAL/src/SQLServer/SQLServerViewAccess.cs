@@ -20,6 +20,8 @@ namespace DAL.SQLServer
         {
             var views = new List<View>();
             var command = new SqlCommand(SQLServerCommandTexts.GetObjects(extendedPropertyName, new string[] { SysObjectTypes.VIEW }, filter), new SqlConnection(project.Connection.connectionString()));
+            command.Parameters.AddWithValue("@propertyName", (object)extendedPropertyName ?? DBNull.Value);
+            command.Parameters.AddWithValue("@filter", "%" + filter + "%");
             command.CommandType = System.Data.CommandType.Text;
             SqlDataReader reader = db.GetReader(command);
             while (reader.Read())
@@ -44,6 +46,8 @@ namespace DAL.SQLServer
             }
             View view = null;
             var command = new SqlCommand(SQLServerCommandTexts.GetObjects(extendedPropertyName, new string[] { SysObjectTypes.VIEW }, tableName, queryingObject: true), new SqlConnection(project.Connection.connectionString()));
+            command.Parameters.AddWithValue("@propertyName", (object)extendedPropertyName ?? DBNull.Value);
+            command.Parameters.AddWithValue("@filter", tableName);
             command.CommandType = System.Data.CommandType.Text;
             SqlDataReader reader = db.GetReader(command);
             if (reader.Read())

@@ -27,7 +27,7 @@ namespace SQutiLGUI.BackgroundTasks
                 }
                 else
                 {
-                    _analyseAccess.IndexAction(_tableIndexPair.ElementAt(i), "REORGANISE");
+                    _analyseAccess.IndexAction(_tableIndexPair.ElementAt(i), "REORGANIZE");
                     // With 3 pairs this gives 33, 67, 100. The float cast keeps integer division
                     // from giving 0 until the last pair.
                     Progress = Convert.ToInt32(((float)(i + 1) / _tableIndexPair.Count) * 100);

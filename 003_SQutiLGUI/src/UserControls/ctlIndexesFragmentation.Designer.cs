@@ -108,6 +108,7 @@ namespace SQutiLGUI.UserControls
             this.btnRefresh.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.btnRefresh.ToolTipText = "Refresh";
             this.btnRefresh.Visibility = Telerik.WinControls.ElementVisibility.Visible;
+            this.btnRefresh.Click += new System.EventHandler(this.btnRefresh_Click);
             // 
             // radCommandBar2
             // 

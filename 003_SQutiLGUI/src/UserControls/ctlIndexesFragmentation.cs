@@ -123,6 +123,11 @@ namespace SQutiLGUI.UserControls
             return selectedTablesIndexes;
 
         }
+        private void btnRefresh_Click(object sender, EventArgs e)
+        {
+            gvIndexesFragmentation.DataSource = analyseAccess.GetIndexesFragmentation();
+        }
+
         private void commandBarButton1_Click(object sender, EventArgs e)
         {
             actionButtonClick(Buttons.Reorganise);

@@ -478,7 +478,7 @@ namespace SQutiLGUI.UserControls
             // double-clicking a group header or empty space.
             LicenceState ls = Licensing.licenceStatus(new AppSettings(Properties.Settings.Default.Email, Properties.Settings.Default.Licence, Properties.Settings.Default.ActivationCode));
 
-            if (ls.validationResult != LicenceValidationResult.Validated)
+            if (ls.validationResult != LicenceValidationResult.VALID)
             {
                 MessageBox.Show("Navigation only available in licenced version", "Unlicenced", MessageBoxButtons.OK);
                 return;

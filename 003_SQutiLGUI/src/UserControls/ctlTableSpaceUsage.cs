@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using DAL;
-using SQutiLGUI.Enums;
 using SQLServer = DAL.Classes.SQLServer;
 using SQutiLObjects;
 using Telerik.Charting;

@@ -29,6 +29,7 @@ namespace DAL.Classes.SQLServer
             List<DBItem> Results = new List<DBItem>();
 
             SqlCommand com = new SqlCommand(SQLServerCommandTexts.Search(searchString), new SqlConnection(project.Connection.connectionString()));
+            com.Parameters.AddWithValue("@searchString", "%" + searchString + "%");
             com.CommandType = CommandType.Text;
             SqlDataReader reader = db.GetReader(com, true);
 
@@ -49,23 +50,23 @@ namespace DAL.Classes.SQLServer
             switch (type.Trim())
             {
                 case "T":
-                    return DBTypes.TABLE;
+                    return DBTypes.TableColumn;
                 case "U":
-                    return DBTypes.USER;
+                    return DBTypes.Table;
                 case "P":
-                    return DBTypes.PROCEDURE;
+                    return DBTypes.StoredProcedure;
                 case "V":
-                    return DBTypes.VIEW;
+                    return DBTypes.View;
                 case "IF":
-                    return DBTypes.INLINE_FUNCTION;
+                    return DBTypes.InlineTableFunction;
                 case "FN":
-                    return DBTypes.FUNCTION;
+                    return DBTypes.ScalarFunction;
                 case "AF":
-                    return DBTypes.AGGREGATE_FUNCTION;
+                    return DBTypes.AggregateFunction;
                 case "TR":
-                    return DBTypes.TRIGGER;
+                    return DBTypes.Trigger;
                 default:    //Not supported
-                    return DBTypes.NONE;
+                    return DBTypes.Unknown;
             }
         }
     }

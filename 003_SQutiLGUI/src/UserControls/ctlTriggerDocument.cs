@@ -1,0 +1,65 @@
+using System;
+using System.Windows.Forms;
+using DAL;
+
+namespace SQutiLGUI.UserControls
+{
+    /// <summary>
+    /// Trigger tab: the trigger's description is edited here and written back by save(); its
+    /// events, state and definition are shown read only.
+    /// </summary>
+    public partial class ctlTriggerDocument : UserControl, IDBUpdatable
+    {
+        private Trigger trigger;
+
+        public ctlTriggerDocument(Trigger trigger, Project project)
+        {
+            InitializeComponent();
+            this.trigger = trigger;
+            // The trigger's events throw without a handler, so both are taken before any edit.
+            trigger.PropertyChanged += trigger_PropertyChanged;
+            trigger.Saved += trigger_Saved;
+
+            lblName.Text = trigger.schema + "." + trigger.name + " on " + trigger.table.name + "    Created: " + trigger.createDate + "    Modified: " + trigger.modifyDate;
+            chkDisabled.Checked = trigger.IsDisabled;
+            txtDescription.Text = trigger.Description;
+            txtDefinition.Text = trigger.Definition;
+            foreach (TriggerEvent triggerEvent in trigger.events)
+                gvEvents.Rows.Add(triggerEvent.EventType, triggerEvent.IsFirst, triggerEvent.IsLast, triggerEvent.IsInsteadOf);
+
+            // Hooked after loading, so filling the text doesn't count as a change.
+            txtDescription.TextChanged += txtDescription_TextChanged;
+        }
+
+        private void txtDescription_TextChanged(object sender, EventArgs e)
+        {
+            trigger.Description = txtDescription.Text;
+        }
+
+        private void trigger_PropertyChanged(object sender, EventArgs e)
+        {
+            if (PropertyChanged != null)
+                PropertyChanged(this, e);
+        }
+
+        private void trigger_Saved(object sender, EventArgs e)
+        {
+        }
+
+        public override string ToString() { return trigger.name; }
+
+        #region IDBUpdatable Members
+        public event EventHandler PropertyChanged;
+
+        public bool hasChanges
+        {
+            get { return trigger.hasChanges; }
+        }
+
+        public bool save()
+        {
+            return trigger.save();
+        }
+        #endregion
+    }
+}
