@@ -24,24 +24,27 @@ namespace SQutiL.Tests
             Thread thread = new Thread(() =>
             {
                 HashSet<Form> seen = new HashSet<Form>();
+                Action<Form> handle = f =>
+                {
+                    try
+                    {
+                        if (answer != null && answer(f))
+                            return;
+                    }
+                    catch (Exception ex) { error = error ?? ex; }
+                    if (f.GetType().Name == "MessageBoxForm")
+                        f.DialogResult = Field<MessageBoxButtons>(f, "msgbox_buttons").ToString().StartsWith("Yes") ? DialogResult.Yes : DialogResult.OK;
+                    else if (f.Visible)
+                        f.DialogResult = DialogResult.Cancel;
+                };
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+                // Mono's timer doesn't tick while its handler runs, so a form is answered from the
+                // message queue: a dialog that answer opens is then seen by the next tick.
                 timer.Tick += (s, e) =>
                 {
                     foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-                    {
-                        if (!f.Modal || !f.Visible || !seen.Add(f))
-                            continue;
-                        try
-                        {
-                            if (answer != null && answer(f))
-                                continue;
-                        }
-                        catch (Exception ex) { error = error ?? ex; }
-                        if (f.GetType().Name == "MessageBoxForm")
-                            f.DialogResult = Field<MessageBoxButtons>(f, "msgbox_buttons").ToString().StartsWith("Yes") ? DialogResult.Yes : DialogResult.OK;
-                        else if (f.Visible)
-                            f.DialogResult = DialogResult.Cancel;
-                    }
+                        if (f.Modal && f.Visible && seen.Add(f))
+                            f.BeginInvoke(handle, f);
                 };
                 timer.Start();
                 frmMain main = null;
@@ -63,7 +66,7 @@ namespace SQutiL.Tests
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
             thread.Start();
-            if (!thread.Join(TimeSpan.FromMinutes(3)))
+            if (!thread.Join(TimeSpan.FromMinutes(2)))
                 throw new TimeoutException("GUI session hung");
             if (error != null)
                 throw new Exception("GUI session failed", error);

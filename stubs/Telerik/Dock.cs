@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace Telerik.WinControls.UI.Docking
 {
-    public enum DockType { ToolWindow, Document }
+    public enum DockType { Document }
     public enum DockPosition { Fill }
     public enum DockState { Hidden }
     public enum DocumentStripButtons { None }

@@ -82,8 +82,8 @@ namespace Telerik.WinControls.UI
 
     /// <summary>
     /// The ribbon: a strip with the start menu button and the quick access items, above a tab
-    /// control with a page per command tab holding a group box per group. Built in EndInit, once
-    /// the designer has filled the item lists.
+    /// control with a page per command tab holding a group box per group, whose buttons show their
+    /// image above the text. Built in EndInit, once the designer has filled the item lists.
     /// </summary>
     public class RadRibbonBar : Control, ISupportInitialize
     {

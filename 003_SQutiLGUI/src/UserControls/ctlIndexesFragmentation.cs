@@ -89,7 +89,7 @@ namespace SQutiLGUI.UserControls
         }
 
         /// <summary>
-        /// Maps index name to table name for every selected row. Index names are the keys, so two
+        /// Maps index name to schema-qualified table name for every selected row. Index names are the keys, so two
         /// selected rows with the same index name make Add throw ArgumentException.
         /// </summary>
         private Dictionary<String,String> GetSelectedTableIndexes()
@@ -100,7 +100,7 @@ namespace SQutiLGUI.UserControls
                 if (row.IsSelected)
                 {
                     // Both cells must hold non-null values, or ToString throws.
-                    selectedTablesIndexes.Add(row.Cells["Name"].Value.ToString(),row.Cells["Table"].Value.ToString());
+                    selectedTablesIndexes.Add(row.Cells["Name"].Value.ToString(),row.Cells["Schema"].Value.ToString() + "." + row.Cells["Table"].Value.ToString());
                 }
             }
             return selectedTablesIndexes;

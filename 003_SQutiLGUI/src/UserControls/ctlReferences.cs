@@ -412,8 +412,7 @@ namespace SQutiLGUI.UserControls
                 }
                 else if (dict.Value == DAL.SQLServer.SysObjectTypes.SCALAR_FUNCTION)
                 {
-                    ndItem.Tag = "SF";
-                    ndItem.ImageIndex = 2;
+                    NewScalarFunction(dict.Key);
                 }
                 else if (dict.Value == DAL.SQLServer.SysObjectTypes.SQL_STORED_PROCEDURE)
                 {
@@ -421,13 +420,11 @@ namespace SQutiLGUI.UserControls
                 }
                 else if (dict.Value == "TF")
                 {
-                    ndItem.Tag = "TF";
-                    ndItem.ImageIndex = 2;
+                    NewTableFunction(dict.Key);
                 }
                 else if (dict.Value == DAL.SQLServer.SysObjectTypes.EXTENDED_STORED_PROCEDURE)
                 {
-                    ndItem.Tag = "P";
-                    ndItem.ImageIndex = 2;
+                    NewStoredProcedure(dict.Key);
                 }
                 
             }
