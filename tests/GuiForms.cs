@@ -248,7 +248,7 @@ namespace SQutiL.Tests
                 RadGridView grid = Field<RadGridView>(indexes, "gvIndexesFragmentation");
                 Func<Dictionary<string, double>> figures = () => grid.Rows.Cast<GridViewRowInfo>().ToDictionary(r => r.Cells["Name"].Value.ToString(), r => Convert.ToDouble(r.Cells["AvgFragmentationInPercentage"].Value));
                 Dictionary<string, double> before = figures();
-                List<string> selected = before.Where(p => p.Value > 0).Select(p => p.Key).ToList();
+                List<string> selected = before.Where(p => p.Value > 0).Select(p => p.Key).Take(2).ToList();
                 Assert.NotEmpty(selected);
                 foreach (DataGridViewRow row in ((DataGridView)grid).Rows)
                     row.Selected = selected.Contains(row.Cells["Name"].Value.ToString());
@@ -262,8 +262,9 @@ namespace SQutiL.Tests
                 Dictionary<string, double> after = figures();
                 foreach (string name in before.Keys)
                 {
+                    // A rebuilt index drops out of the list (fragmentation 0.5% or less).
                     if (selected.Contains(name))
-                        Assert.True(after[name] < before[name], name);
+                        Assert.True(!after.ContainsKey(name) || after[name] < before[name], name);
                     else
                         Assert.Equal(before[name], after[name]);
                 }

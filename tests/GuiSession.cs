@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -18,10 +19,28 @@ namespace SQutiL.Tests
     {
         const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 
+        // Mono's WindowsFormsSynchronizationContext posts to a control of the first thread that
+        // used it, so BackgroundWorker completions reach only that thread: every session runs on
+        // this one STA thread, as the program runs on one UI thread.
+        static readonly BlockingCollection<Action> sessions = new BlockingCollection<Action>();
+
+        static GuiSession()
+        {
+            Thread thread = new Thread(() =>
+            {
+                foreach (Action session in sessions.GetConsumingEnumerable())
+                    session();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+        }
+
         public static void Run(Action<frmMain> body, Func<Form, bool> answer = null)
         {
             Exception error = null;
-            Thread thread = new Thread(() =>
+            ManualResetEvent ended = new ManualResetEvent(false);
+            sessions.Add(() =>
             {
                 HashSet<Form> seen = new HashSet<Form>();
                 Action<Form> handle = f =>
@@ -61,12 +80,10 @@ namespace SQutiL.Tests
                 {
                     timer.Dispose();
                     if (main != null) main.Dispose();
+                    ended.Set();
                 }
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.IsBackground = true;
-            thread.Start();
-            if (!thread.Join(TimeSpan.FromMinutes(2)))
+            if (!ended.WaitOne(TimeSpan.FromMinutes(2)))
                 throw new TimeoutException("GUI session hung");
             if (error != null)
                 throw new Exception("GUI session failed", error);
