@@ -140,6 +140,35 @@ namespace SQutiL.Tests
         }
 
         [Fact]
+        public void Browser_FilterOnEnterClearFilterAndLetterKeys()
+        {
+            List<string> shown = new List<string>();
+            Run(main =>
+            {
+                main.NewProject();
+                Field<CommandBarTextBox>(main, "txtSearch").Text = "Or";
+                Call(main, "txtSearch_KeyDown", null, new KeyEventArgs(Keys.A));
+                Assert.Equal(10, Tables(main).Nodes.Count);
+                Call(main, "txtSearch_KeyDown", null, new KeyEventArgs(Keys.Return));
+                Assert.Equal(new[] { "Categories", "OrderLines", "Orders" }, Tables(main).Nodes.Cast<RadTreeNode>().Select(n => n.Text));
+
+                Call(main, "radMenuItem1_Click_1", null, None);
+                Assert.Equal(10, Tables(main).Nodes.Count);
+
+                // Each letter moves to the next node starting with it, from the selected one.
+                RadTreeView tree = Field<RadTreeView>(main, "treeBrowser");
+                Tables(main).Nodes.Cast<RadTreeNode>().First(n => n.Text == "Addresses").Selected = true;
+                List<string> visited = new List<string>();
+                foreach (Keys key in new[] { Keys.C, Keys.C, Keys.C, Keys.O })
+                {
+                    Call(main, "treeBrowser_KeyDown", null, new KeyEventArgs(key));
+                    visited.Add(tree.SelectedNode.Text);
+                }
+                Assert.Equal(new[] { "Categories", "Countries", "Customers", "OrderLines" }, visited);
+            }, NewSample(shown));
+        }
+
+        [Fact]
         public void NewProject_WrongPasswordShowsTheLoginErrorAndCancelLoadsNothing()
         {
             List<string> shown = new List<string>();
@@ -299,7 +328,13 @@ namespace SQutiL.Tests
                 ctlTableSpaceUsage space = ActiveTab<ctlTableSpaceUsage>(main);
                 RadChartView chart = Field<RadChartView>(space, "cvSpaceUsed");
                 Assert.Equal(4, chart.Series.Count);
-                Assert.NotEmpty(((BarSeries)chart.Series[0]).DataPoints);
+                int above10MB = ((BarSeries)chart.Series[0]).DataPoints.Count;
+                Assert.NotEqual(0, above10MB);
+                // A lower minimum size and Refresh chart more tables.
+                Field<RadSpinEditor>(space, "radSpinTableSize").Value = 0;
+                Call(space, "radButton1_Click", null, None);
+                Assert.Equal(4, chart.Series.Count);
+                Assert.True(((BarSeries)chart.Series[0]).DataPoints.Count > above10MB);
                 using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(chart.Width, chart.Height))
                     chart.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, chart.Width, chart.Height));
             }, NewSample(shown));
