@@ -8,7 +8,6 @@ using SQutiLGUI;
 using SQutiLGUI.UserControls;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
-using Telerik.WinControls.UI.Docking;
 using Xunit;
 using static SQutiL.Tests.GuiSession;
 
@@ -50,8 +49,8 @@ namespace SQutiL.Tests
                     Field<Button>(f, "btnOK").PerformClick();
                     return true;
                 }
-                if (f.GetType().Name == "MessageBoxForm")
-                    shown.Add(Field<string>(f, "msgbox_text"));
+                if (Message(f) != null)
+                    shown.Add(Message(f));
                 return false;
             };
         }
@@ -64,11 +63,6 @@ namespace SQutiL.Tests
         static RadTreeNode Tables(frmMain main)
         {
             return Field<RadTreeView>(main, "treeBrowser").Nodes["ndTables"];
-        }
-
-        static T ActiveTab<T>(frmMain main)
-        {
-            return (T)(object)((HostWindow)Field<RadDock>(main, "radDock1").DocumentManager.ActiveDocument).Content;
         }
 
         [Fact]
@@ -179,8 +173,8 @@ namespace SQutiL.Tests
                 Assert.Equal(0, Tables(main).Nodes.Count);
             }, f =>
             {
-                if (f.GetType().Name == "MessageBoxForm")
-                    shown.Add(Field<string>(f, "msgbox_text"));
+                if (Message(f) != null)
+                    shown.Add(Message(f));
                 if (!(f is frmProject))
                     return false;
                 FillProject(f, "wrong");
@@ -273,7 +267,7 @@ namespace SQutiL.Tests
             {
                 main.NewProject();
                 Call(main, "btnIndexes_Click", null, None);
-                ctlIndexesFragmentation indexes = ActiveTab<ctlIndexesFragmentation>(main);
+                ctlIndexesFragmentation indexes = (ctlIndexesFragmentation)Active(main);
                 RadGridView grid = Field<RadGridView>(indexes, "gvIndexesFragmentation");
                 Func<Dictionary<string, double>> figures = () => grid.Rows.Cast<GridViewRowInfo>().ToDictionary(r => r.Cells["Name"].Value.ToString(), r => Convert.ToDouble(r.Cells["AvgFragmentationInPercentage"].Value));
                 Dictionary<string, double> before = figures();
@@ -308,7 +302,7 @@ namespace SQutiL.Tests
             {
                 main.NewProject();
                 Call(main, "btnIndexes_Click", null, None);
-                ctlIndexesFragmentation indexes = ActiveTab<ctlIndexesFragmentation>(main);
+                ctlIndexesFragmentation indexes = (ctlIndexesFragmentation)Active(main);
                 ((DataGridView)Field<RadGridView>(indexes, "gvIndexesFragmentation")).SelectAll();
                 Call(indexes, "commandBarButton3_Click", null, None);
                 Field<Button>(Application.OpenForms.OfType<frmProcess>().Single(), "btnCancel").PerformClick();
@@ -325,7 +319,7 @@ namespace SQutiL.Tests
             {
                 main.NewProject();
                 Call(main, "btnTableUse_Click", null, None);
-                ctlTableSpaceUsage space = ActiveTab<ctlTableSpaceUsage>(main);
+                ctlTableSpaceUsage space = (ctlTableSpaceUsage)Active(main);
                 RadChartView chart = Field<RadChartView>(space, "cvSpaceUsed");
                 Assert.Equal(4, chart.Series.Count);
                 int above10MB = ((BarSeries)chart.Series[0]).DataPoints.Count;

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using SQutiLGUI;
+using Telerik.WinControls.UI.Docking;
 
 namespace SQutiL.Tests
 {
@@ -114,6 +115,18 @@ namespace SQutiL.Tests
         public static void Call(object target, string method, params object[] args)
         {
             Call<object>(target, method, args);
+        }
+
+        /// <summary>The control of frmMain's active tab.</summary>
+        public static Control Active(frmMain main)
+        {
+            return ((HostWindow)Field<RadDock>(main, "radDock1").DocumentManager.ActiveDocument).Content;
+        }
+
+        /// <summary>The text of a message box; null for any other form.</summary>
+        public static string Message(Form f)
+        {
+            return f.GetType().Name == "MessageBoxForm" ? Field<string>(f, "msgbox_text") : null;
         }
 
         public static T Field<T>(object target, string name)

@@ -33,8 +33,6 @@ namespace SQutiL.Tests
 
         static RadDock Dock(frmMain main) { return Field<RadDock>(main, "radDock1"); }
 
-        static Control Active(frmMain main) { return ((HostWindow)Dock(main).DocumentManager.ActiveDocument).Content; }
-
         static string[] Column(Control tab, string grid, string column)
         {
             return Find<DataGridView>(tab, grid).Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[column].Value)).ToArray();
@@ -44,8 +42,6 @@ namespace SQutiL.Tests
         {
             return Find<RadTreeView>(tab, "treeReferences").Nodes.SelectMany(n => n.Nodes).Select(n => n.Text).ToArray();
         }
-
-        static string Message(Form f) { return f.GetType().Name == "MessageBoxForm" ? Field<string>(f, "msgbox_text") : null; }
 
         [Fact]
         public void TableTabShowsDescriptionColumnsAndReferences()
