@@ -8,7 +8,7 @@ namespace SQutiLGUI.UserControls
     /// Scalar, table and aggregate function tab: the function's description and its parameters'
     /// descriptions are edited here and written back by save(); the definition is read only.
     /// </summary>
-    public partial class ctlFunctionDocument : UserControl, IDBUpdatable
+    public partial class ctlFunctionDocument : ctlObjectDocument
     {
         private Function function;
 
@@ -17,8 +17,8 @@ namespace SQutiLGUI.UserControls
             InitializeComponent();
             this.function = function;
             // The function's events throw without a handler, so both are taken before any edit.
-            function.PropertyChanged += function_PropertyChanged;
-            function.Saved += function_Saved;
+            Document(function);
+            function.Saved += (sender, e) => { };
 
             lblName.Text = function.schema + "." + function.name + "    Created: " + function.createDate + "    Modified: " + function.modifyDate;
             txtDescription.Text = function.Description;
@@ -44,30 +44,6 @@ namespace SQutiLGUI.UserControls
             ((FunctionParameter)gvParameters.Rows[e.RowIndex].Tag).Description = gvParameters.Rows[e.RowIndex].Cells[e.ColumnIndex].Value as string;
         }
 
-        private void function_PropertyChanged(object sender, EventArgs e)
-        {
-            if (PropertyChanged != null)
-                PropertyChanged(this, e);
-        }
-
-        private void function_Saved(object sender, EventArgs e)
-        {
-        }
-
         public override string ToString() { return function.name; }
-
-        #region IDBUpdatable Members
-        public event EventHandler PropertyChanged;
-
-        public bool hasChanges
-        {
-            get { return function.hasChanges; }
-        }
-
-        public bool save()
-        {
-            return function.save();
-        }
-        #endregion
     }
 }

@@ -8,7 +8,7 @@ namespace SQutiLGUI.UserControls
     /// Stored procedure tab: the procedure's description and its parameters' descriptions are
     /// edited here and written back by save(); the definition is shown read only.
     /// </summary>
-    public partial class ctlStoredProcedureDocument : UserControl, IDBUpdatable
+    public partial class ctlStoredProcedureDocument : ctlObjectDocument
     {
         private StoredProcedure storedProcedure;
 
@@ -17,8 +17,8 @@ namespace SQutiLGUI.UserControls
             InitializeComponent();
             this.storedProcedure = storedProcedure;
             // The procedure's events throw without a handler, so both are taken before any edit.
-            storedProcedure.PropertyChanged += storedProcedure_PropertyChanged;
-            storedProcedure.Saved += storedProcedure_Saved;
+            Document(storedProcedure);
+            storedProcedure.Saved += (sender, e) => { };
 
             lblName.Text = storedProcedure.schema + "." + storedProcedure.name + "    Created: " + storedProcedure.createDate + "    Modified: " + storedProcedure.modifyDate;
             txtDescription.Text = storedProcedure.Description;
@@ -46,30 +46,6 @@ namespace SQutiLGUI.UserControls
             ((Parameter)gvParameters.Rows[e.RowIndex].Tag).Description = gvParameters.Rows[e.RowIndex].Cells[e.ColumnIndex].Value as string;
         }
 
-        private void storedProcedure_PropertyChanged(object sender, EventArgs e)
-        {
-            if (PropertyChanged != null)
-                PropertyChanged(this, e);
-        }
-
-        private void storedProcedure_Saved(object sender, EventArgs e)
-        {
-        }
-
         public override string ToString() { return storedProcedure.name; }
-
-        #region IDBUpdatable Members
-        public event EventHandler PropertyChanged;
-
-        public bool hasChanges
-        {
-            get { return storedProcedure.hasChanges; }
-        }
-
-        public bool save()
-        {
-            return storedProcedure.save();
-        }
-        #endregion
     }
 }

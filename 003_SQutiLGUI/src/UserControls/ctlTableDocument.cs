@@ -8,7 +8,7 @@ namespace SQutiLGUI.UserControls
     /// Table tab: the table's description and its columns' descriptions are edited here and
     /// written back by save().
     /// </summary>
-    public partial class ctlTableDocument : UserControl, IDBUpdatable
+    public partial class ctlTableDocument : ctlObjectDocument
     {
         private Table table;
 
@@ -17,8 +17,8 @@ namespace SQutiLGUI.UserControls
             InitializeComponent();
             this.table = table;
             // The table's events throw without a handler, so both are taken before any edit.
-            table.PropertyChanged += table_PropertyChanged;
-            table.Saved += table_Saved;
+            Document(table);
+            table.Saved += (sender, e) => { };
 
             lblName.Text = table.schema + "." + table.name + "    Created: " + table.createDate + "    Modified: " + table.modifyDate;
             txtDescription.Text = table.Description;
@@ -45,30 +45,6 @@ namespace SQutiLGUI.UserControls
             ((Column)gvColumns.Rows[e.RowIndex].Tag).Description = gvColumns.Rows[e.RowIndex].Cells[e.ColumnIndex].Value as string;
         }
 
-        private void table_PropertyChanged(object sender, EventArgs e)
-        {
-            if (PropertyChanged != null)
-                PropertyChanged(this, e);
-        }
-
-        private void table_Saved(object sender, EventArgs e)
-        {
-        }
-
         public override string ToString() { return table.name; }
-
-        #region IDBUpdatable Members
-        public event EventHandler PropertyChanged;
-
-        public bool hasChanges
-        {
-            get { return table.hasChanges; }
-        }
-
-        public bool save()
-        {
-            return table.save();
-        }
-        #endregion
     }
 }

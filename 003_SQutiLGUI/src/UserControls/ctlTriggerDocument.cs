@@ -8,7 +8,7 @@ namespace SQutiLGUI.UserControls
     /// Trigger tab: the trigger's description is edited here and written back by save(); its
     /// events, state and definition are shown read only.
     /// </summary>
-    public partial class ctlTriggerDocument : UserControl, IDBUpdatable
+    public partial class ctlTriggerDocument : ctlObjectDocument
     {
         private Trigger trigger;
 
@@ -17,8 +17,8 @@ namespace SQutiLGUI.UserControls
             InitializeComponent();
             this.trigger = trigger;
             // The trigger's events throw without a handler, so both are taken before any edit.
-            trigger.PropertyChanged += trigger_PropertyChanged;
-            trigger.Saved += trigger_Saved;
+            Document(trigger);
+            trigger.Saved += (sender, e) => { };
 
             lblName.Text = trigger.schema + "." + trigger.name + " on " + trigger.table.name + "    Created: " + trigger.createDate + "    Modified: " + trigger.modifyDate;
             chkDisabled.Checked = trigger.IsDisabled;
@@ -36,30 +36,6 @@ namespace SQutiLGUI.UserControls
             trigger.Description = txtDescription.Text;
         }
 
-        private void trigger_PropertyChanged(object sender, EventArgs e)
-        {
-            if (PropertyChanged != null)
-                PropertyChanged(this, e);
-        }
-
-        private void trigger_Saved(object sender, EventArgs e)
-        {
-        }
-
         public override string ToString() { return trigger.name; }
-
-        #region IDBUpdatable Members
-        public event EventHandler PropertyChanged;
-
-        public bool hasChanges
-        {
-            get { return trigger.hasChanges; }
-        }
-
-        public bool save()
-        {
-            return trigger.save();
-        }
-        #endregion
     }
 }

@@ -8,7 +8,7 @@ namespace SQutiLGUI.UserControls
     /// View tab: the view's description and its columns' descriptions are edited here and
     /// written back by save().
     /// </summary>
-    public partial class ctlViewDocument : UserControl, IDBUpdatable
+    public partial class ctlViewDocument : ctlObjectDocument
     {
         private DAL.View view;
 
@@ -17,8 +17,8 @@ namespace SQutiLGUI.UserControls
             InitializeComponent();
             this.view = view;
             // The view's events throw without a handler, so both are taken before any edit.
-            view.PropertyChanged += view_PropertyChanged;
-            view.Saved += view_Saved;
+            Document(view);
+            view.Saved += (sender, e) => { };
 
             lblName.Text = view.schema + "." + view.name + "    Created: " + view.createDate + "    Modified: " + view.modifyDate;
             txtDescription.Text = view.Description;
@@ -45,30 +45,6 @@ namespace SQutiLGUI.UserControls
             ((Column)gvColumns.Rows[e.RowIndex].Tag).Description = gvColumns.Rows[e.RowIndex].Cells[e.ColumnIndex].Value as string;
         }
 
-        private void view_PropertyChanged(object sender, EventArgs e)
-        {
-            if (PropertyChanged != null)
-                PropertyChanged(this, e);
-        }
-
-        private void view_Saved(object sender, EventArgs e)
-        {
-        }
-
         public override string ToString() { return view.name; }
-
-        #region IDBUpdatable Members
-        public event EventHandler PropertyChanged;
-
-        public bool hasChanges
-        {
-            get { return view.hasChanges; }
-        }
-
-        public bool save()
-        {
-            return view.save();
-        }
-        #endregion
     }
 }
