@@ -99,6 +99,8 @@ namespace SQutiL.Tests
             FunctionParameter result = function.Parameters[0];
             Assert.Equal("0 YES nvarchar 101", result.ORDINAL_POSITION + " " + result.IS_RESULT + " " + result.DATA_TYPE + " " + result.CHARACTER_MAXIMUM_LENGTH);
             Assert.Equal(new[] { "@FirstName", "@LastName" }, function.Parameters.Skip(1).Select(p => p.Name));
+            // a table function has a definition but is no scalar function
+            Assert.Null(ScalarFunctionAccessFactory.GetInstance(project).GetSingle(project.PropertyName, "fn_OrdersByCustomer"));
         }
 
         [Fact]
@@ -124,6 +126,7 @@ namespace SQutiL.Tests
             Table orders = TableAccessFactory.GetInstance(project).GetSingle(project.PropertyName, "Orders");
             ITriggerAccess access = TriggerAccessFactory.GetInstance(project);
             Assert.Equal("trg_Orders_Audit", access.GetTriggers(orders, project.PropertyName, null).Single().name);
+            Assert.Empty(access.GetTriggers(TableAccessFactory.GetInstance(project).GetSingle(project.PropertyName, "Customers"), project.PropertyName, null));
 
             Trigger trigger = access.GetSingle(orders, project.PropertyName, "trg_Orders_Audit");
             Assert.Equal("Insert, Update", string.Join(", ", trigger.events.Select(e => e.EventType)));
@@ -214,27 +217,41 @@ namespace SQutiL.Tests
             Assert.Equal(25000, tables[0].RowCount);
             Assert.Equal(3200 * 8 / 1024.0, tables[0].DataMB);
             Assert.Equal((3300 + 720) * 8 / 1024.0, tables[0].ReservedMB);
+            // reserved space holds the data, index and unused space
+            Assert.Equal(tables[0].DataMB + tables[0].IndexMB + tables[0].UnusedMB, tables[0].TotalMB, 6);
+            Assert.Equal(0, tables[0].CompareTo(tables[0]));
             Assert.Equal("OrderLines", access.GetTablesSpaceDetails(20).Single().Name);
         }
 
         [Fact]
-        public void TableAndColumnDescriptionsAreWrittenAndReadBack()
+        public void TableViewAndColumnDescriptionsAreWrittenAndReadBack()
         {
+            // no handlers are attached to the objects' events
             ITableAccess access = TableAccessFactory.GetInstance(project);
             foreach (string text in new[] { "Countries " + Guid.NewGuid(), "Countries again" })
             {
                 Table table = access.GetSingle(project.PropertyName, "Countries");
-                table.PropertyChanged += (s, e) => { };
-                table.Saved += (s, e) => { };
                 table.Description = text;
                 table.Columns[2].Description = "ISO " + text;
                 Assert.True(table.save());
+                Assert.False(table.hasChanges || table.Columns[2].hasChanges);
 
                 table = access.GetSingle(project.PropertyName, "Countries");
                 Assert.Equal(text, table.Description);
                 Assert.Equal("ISO " + text, table.Columns[2].Description);
                 Assert.Null(table.Columns[1].Description);
             }
+
+            IViewAccess views = ViewAccessFactory.GetInstance(project);
+            View view = views.GetSingle(project.PropertyName, "vCustomerAddresses");
+            string seeded = view.Description, column = "City " + Guid.NewGuid();
+            view.Description = "Addresses " + column;
+            view.Columns[1].Description = column;
+            Assert.True(view.save());
+            Assert.False(view.hasChanges);
+            Assert.Equal(column, views.GetSingle(project.PropertyName, "vCustomerAddresses").Columns[1].Description);
+            view.Description = seeded;
+            view.save();
         }
 
         [Fact]
@@ -243,11 +260,10 @@ namespace SQutiL.Tests
             string text = "Quantity " + Guid.NewGuid();
             IStoredProcedureAccess access = StoredProcedureAccessFactory.GetInstance(project);
             StoredProcedure procedure = access.GetSingle(project.PropertyName, "usp_PlaceOrder");
-            procedure.PropertyChanged += (s, e) => { };
-            procedure.Saved += (s, e) => { };
             procedure.Description = "Places " + text;
             procedure.Parameters[2].Description = text;
             Assert.True(procedure.save());
+            Assert.False(procedure.hasChanges || procedure.Parameters[2].hasChanges);
 
             procedure = access.GetSingle(project.PropertyName, "usp_PlaceOrder");
             Assert.Equal("Places " + text, procedure.Description);
@@ -261,19 +277,17 @@ namespace SQutiL.Tests
             string text = "Value " + Guid.NewGuid();
             IFunctionAccess access = AggregateFunctionAccessFactory.GetInstance(project);
             Function function = access.GetSingle(project.PropertyName, "agg_Concat");
-            function.PropertyChanged += (s, e) => { };
-            function.Saved += (s, e) => { };
             function.Parameters[1].Description = text;
             Assert.True(function.save());
+            Assert.False(function.hasChanges || function.Parameters[1].hasChanges);
             Assert.Equal(text, access.GetSingle(project.PropertyName, "agg_Concat").Parameters[1].Description);
 
             Table orders = TableAccessFactory.GetInstance(project).GetSingle(project.PropertyName, "Orders");
             Trigger trigger = TriggerAccessFactory.GetInstance(project).GetSingle(orders, project.PropertyName, "trg_Orders_Audit");
-            trigger.PropertyChanged += (s, e) => { };
-            trigger.Saved += (s, e) => { };
             string seeded = trigger.Description;
             trigger.Description = text;
             Assert.True(trigger.save());
+            Assert.False(trigger.hasChanges);
             Assert.Equal(text, TriggerAccessFactory.GetInstance(project).GetSingle(orders, project.PropertyName, "trg_Orders_Audit").Description);
             trigger.Description = seeded;
             trigger.save();

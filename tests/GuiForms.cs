@@ -151,6 +151,9 @@ namespace SQutiL.Tests
 
                 // Each letter moves to the next node starting with it, from the selected one.
                 RadTreeView tree = Field<RadTreeView>(main, "treeBrowser");
+                ((TreeView)tree).SelectedNode = null;
+                Call(main, "treeBrowser_KeyDown", null, new KeyEventArgs(Keys.C));
+                Assert.Null(tree.SelectedNode);
                 Tables(main).Nodes.Cast<RadTreeNode>().First(n => n.Text == "Addresses").Selected = true;
                 List<string> visited = new List<string>();
                 foreach (Keys key in new[] { Keys.C, Keys.C, Keys.C, Keys.O })
@@ -281,7 +284,7 @@ namespace SQutiL.Tests
                 Wait(() => shown.Contains(action + " executed with success"));
                 Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is frmProcess);
 
-                Call(indexes, "btnRefresh_Click", null, None);
+                Field<ToolStripItem>(Field<CommandBarButton>(indexes, "btnRefresh"), "Item").PerformClick();
                 Dictionary<string, double> after = figures();
                 foreach (string name in before.Keys)
                 {
@@ -294,8 +297,11 @@ namespace SQutiL.Tests
             }, NewSample(shown));
         }
 
-        [Fact]
-        public void Indexes_CancelInTheProgressWindowCancelsTheTask()
+        /// <summary>Rebuild of all rows: cancelled in the progress window, or of one index name on two tables.</summary>
+        [Theory]
+        [InlineData(false, "RebuildIndexes was Cancelled")]
+        [InlineData(true, "RebuildIndexes executed with success")]
+        public void Indexes_RebuildCancelsInTheProgressWindowAndTakesOneIndexNameOnTwoTables(bool sameName, string expected)
         {
             List<string> shown = new List<string>();
             Run(main =>
@@ -303,11 +309,17 @@ namespace SQutiL.Tests
                 main.NewProject();
                 Call(main, "btnIndexes_Click", null, None);
                 ctlIndexesFragmentation indexes = (ctlIndexesFragmentation)Active(main);
-                ((DataGridView)Field<RadGridView>(indexes, "gvIndexesFragmentation")).SelectAll();
+                RadGridView grid = Field<RadGridView>(indexes, "gvIndexesFragmentation");
+                if (sameName)
+                    grid.DataSource = new List<SQutiLObjects.DatabaseIndexDetails> {
+                        new SQutiLObjects.DatabaseIndexDetails { Schema = "dbo", Table = "Customers", Name = "IX_Status" },
+                        new SQutiLObjects.DatabaseIndexDetails { Schema = "Sales", Table = "Orders", Name = "IX_Status" } };
+                ((DataGridView)grid).SelectAll();
                 Call(indexes, "commandBarButton3_Click", null, None);
-                Field<Button>(Application.OpenForms.OfType<frmProcess>().Single(), "btnCancel").PerformClick();
+                if (!sameName)
+                    Field<Button>(Application.OpenForms.OfType<frmProcess>().Single(), "btnCancel").PerformClick();
                 Wait(() => shown.Any(m => m.StartsWith("RebuildIndexes")));
-                Assert.Contains("RebuildIndexes was Cancelled", shown);
+                Assert.Contains(expected, shown);
             }, NewSample(shown));
         }
 
@@ -329,6 +341,7 @@ namespace SQutiL.Tests
                 Call(space, "radButton1_Click", null, None);
                 Assert.Equal(4, chart.Series.Count);
                 Assert.True(((BarSeries)chart.Series[0]).DataPoints.Count > above10MB);
+                Assert.Equal(new[] { "Data", "Index", "Unused", "Reserved" }, chart.ChartElement.LegendElement.Provider.LegendInfos.Select(l => l.Title));
                 using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(chart.Width, chart.Height))
                     chart.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, chart.Width, chart.Height));
             }, NewSample(shown));

@@ -36,6 +36,14 @@ namespace SQutiL.Tests
                 Assert.False(opened.DocumentPreferences.IncludeViews);
                 // the opened project reaches the database as the browser reads it
                 Assert.NotEmpty(TableAccessFactory.GetInstance(opened).GetTables(opened.PropertyName));
+
+                // a trusted connection with no password set
+                project.Connection.trustedConnection = true;
+                project.Connection.password = null;
+                XmlSerialization.SerializeToXml(project, project.FilePath);
+                opened = XmlSerialization.DeserializeFromXml<Project>(File.ReadAllText(project.FilePath));
+                Assert.True(opened.Connection.trustedConnection);
+                Assert.Null(opened.Connection.password);
             }
             finally
             {

@@ -77,6 +77,11 @@ namespace SQutiL.Tests
             byte[] pdf = File.ReadAllBytes(project.DocumentPreferences.DocumentFilePath);
             Assert.Equal("%PDF", System.Text.Encoding.ASCII.GetString(pdf, 0, 4));
             File.Delete(project.DocumentPreferences.DocumentFilePath);
+
+            // a PDF that can't be written ends the task with its error
+            project.DocumentPreferences.DocumentFilePath = Path.Combine(Path.GetTempPath(), "pdftests-" + Guid.NewGuid(), "sample.pdf");
+            result = Run(new GeneratePDF(project), TaskActions.GeneratePDF, new List<int>());
+            Assert.IsType<DirectoryNotFoundException>(result.Error.InnerException);
         }
 
         [Theory]

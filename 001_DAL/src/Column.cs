@@ -78,7 +78,8 @@ namespace DAL
         public bool save()
         {
             var aux = ExtendedPropertyAccessFactory.GetInstance(_project);
-            return aux.save(this, parent, _project.PropertyName);
+            _hasChanges = !aux.save(this, parent, _project.PropertyName);
+            return !_hasChanges;
         }
     }
 }

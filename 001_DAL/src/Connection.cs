@@ -21,7 +21,7 @@ namespace DAL
         [XmlElement(ElementName = "password")]
         public string encryptedPassword
         {
-            get { return SimpleEncrypter.Encrypt(plainPassword); }
+            get { return plainPassword == null ? null : SimpleEncrypter.Encrypt(plainPassword); }
             set { plainPassword = SimpleEncrypter.Decrypt(value); }
         }
 

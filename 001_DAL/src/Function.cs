@@ -36,7 +36,10 @@ namespace DAL
         {
             _hasChanges = true;
             PropertyChangedEventArgs e = new PropertyChangedEventArgs(PropertyName);
-            PropertyChanged(this, e);
+            if (PropertyChanged != null)
+            {
+                PropertyChanged(this, e);
+            }
         }
 
         void ForwardPropertyChanged(object sender, EventArgs e)
@@ -48,7 +51,10 @@ namespace DAL
 
         public void RaiseSaved()
         {
-            Saved(this, null);
+            if (Saved != null)
+            {
+                Saved(this, null);
+            }
         }
 
         public Function(string Name, string schema, string Description, DateTime createDate, DateTime modifyDate, Project project, string functionTypeShort, bool isAggregate)

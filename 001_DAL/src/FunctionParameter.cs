@@ -89,7 +89,8 @@ namespace DAL
         public bool save()
         {
             var aux = ExtendedPropertyAccessFactory.GetInstance(_project);
-            return aux.save(this, function, parent, _project.PropertyName, IsAggregateFunction);
+            _hasChanges = !aux.save(this, function, parent, _project.PropertyName, IsAggregateFunction);
+            return !_hasChanges;
         }
     }
 }

@@ -86,7 +86,8 @@ namespace DAL
         public bool save()
         {
             var aux = ExtendedPropertyAccessFactory.GetInstance(_project);
-            return aux.save(this, Sp, parent, _project.PropertyName);
+            _hasChanges = !aux.save(this, Sp, parent, _project.PropertyName);
+            return !_hasChanges;
         }
     }
 }

@@ -48,9 +48,10 @@ namespace DAL
             // The flag is set before notifying, so handlers already see hasChanges as true.
             _hasChanges = true;
             PropertyChangedEventArgs e = new PropertyChangedEventArgs(PropertyName);
-            // Throws if no handler is attached, so every setter after construction needs a
-            // subscriber.
-            PropertyChanged(this, e);
+            if (PropertyChanged != null)
+            {
+                PropertyChanged(this, e);
+            }
         }
         #endregion
 
@@ -59,7 +60,10 @@ namespace DAL
 
         public void RaiseSaved()
         {
-            Saved(this, null);
+            if (Saved != null)
+            {
+                Saved(this, null);
+            }
         }
         #endregion
         #endregion
@@ -140,7 +144,7 @@ namespace DAL
             // so a later save retries.
             _hasChanges = !success;
 
-            // Saved is raised on failure too, and it throws if no handler is attached.
+            // Saved is raised on failure too.
             RaiseSaved();
             return success;
         }

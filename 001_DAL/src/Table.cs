@@ -50,8 +50,10 @@ namespace DAL
         {
             _hasChanges = true;
             PropertyChangedEventArgs e = new PropertyChangedEventArgs(PropertyName);
-            // Throws if no handler is attached.
-            PropertyChanged(this, e);
+            if (PropertyChanged != null)
+            {
+                PropertyChanged(this, e);
+            }
         }
 
         private void ForwardPropertyChanged(object sender, EventArgs e)
@@ -66,7 +68,10 @@ namespace DAL
 
         public void RaiseSaved()
         {
-            Saved(this, null);
+            if (Saved != null)
+            {
+                Saved(this, null);
+            }
         }
         #endregion
         #endregion

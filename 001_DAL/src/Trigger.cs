@@ -49,8 +49,10 @@ namespace DAL
         {
             _hasChanges = true;
             PropertyChangedEventArgs e = new PropertyChangedEventArgs(PropertyName);
-            // Throws if no handler is attached.
-            PropertyChanged(this, e);
+            if (PropertyChanged != null)
+            {
+                PropertyChanged(this, e);
+            }
         }
 
         /// <summary>
@@ -68,7 +70,10 @@ namespace DAL
 
         public void RaiseSaved()
         {
-            Saved(this, null);
+            if (Saved != null)
+            {
+                Saved(this, null);
+            }
         }
         #endregion
         #endregion

@@ -45,8 +45,10 @@ namespace DAL
         {
             _hasChanges = true;
             PropertyChangedEventArgs e = new PropertyChangedEventArgs(PropertyName);
-            // Throws if no handler is attached.
-            PropertyChanged(this, e);
+            if (PropertyChanged != null)
+            {
+                PropertyChanged(this, e);
+            }
         }
         #endregion
 
@@ -55,8 +57,11 @@ namespace DAL
 
         public void RaiseSaved()
         {
-            // Throws if no handler is attached; it is raised whether or not the save succeeded.
-            Saved(this, null);
+            // It is raised whether or not the save succeeded.
+            if (Saved != null)
+            {
+                Saved(this, null);
+            }
         }
         #endregion
         #endregion

@@ -433,14 +433,14 @@ namespace SQutiLGUI
             // check changes and save
             HostWindow win = e.NewWindow as HostWindow;
             // Only documents implementing IDBUpdatable with pending changes ask first. Yes saves
-            // and closes, No closes without saving, and Cancel or any other result keeps the tab
+            // and closes (or keeps the tab open when the save fails), No closes without saving, and Cancel or any other result keeps the tab
             // open.
             if (win != null && win.Content is IDBUpdatable && ((IDBUpdatable)win.Content).hasChanges)
             {
                 DialogResult msg = MessageBox.Show("Save changes to " + win.Text +"?", "Current item has changes", MessageBoxButtons.YesNoCancel);
                 switch (msg)
                 {
-                    case System.Windows.Forms.DialogResult.Yes: ((IDBUpdatable)win.Content).save();
+                    case System.Windows.Forms.DialogResult.Yes: e.Cancel = !((IDBUpdatable)win.Content).save();
                         break;
                     case System.Windows.Forms.DialogResult.Cancel: e.Cancel = true;
                         break;
@@ -758,7 +758,8 @@ namespace SQutiLGUI
                 this._hasChanges = false;
                 btnSaveDB.Enabled = _hasChanges;
                 // Write all stays enabled while any other tab still has unsaved changes.
-                if (!PendingNonSavedTabs())
+                _hasDBChanges = PendingNonSavedTabs();
+                if (!_hasDBChanges)
                     btnSaveDBAll.Enabled = false;
 
                 MessageBox.Show(name + " tab saved with success", "Saved", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -1201,6 +1202,8 @@ namespace SQutiLGUI
 
             RadTreeNode node = treeBrowser.SelectedNode;
             RadTreeNode foundNode = new RadTreeNode();
+            if (node == null)
+                return;
 
             // The search starts just after the selected node, in the same order GetNextNode walks,
             // so repeating a letter moves on to the next match instead of staying put.

@@ -18,9 +18,9 @@ namespace SQutiLObjects
         public double UnusedMB { get; set; }
 
         /// <summary>
-        /// Adds ReservedMB to DataMB, IndexMB and UnusedMB as four separate terms.
+        /// The reserved space, which already holds the data, index and unused space.
         /// </summary>
-        public double TotalMB => ReservedMB + DataMB + IndexMB + UnusedMB;
+        public double TotalMB => ReservedMB;
 
         public double RowCount { get; set; }
 
@@ -28,15 +28,9 @@ namespace SQutiLObjects
             DatabaseTableSpaceDetails x,
             DatabaseTableSpaceDetails y)
         {
-            // Sums the same four fields as TotalMB, so a larger total sorts later; e.g. totals
-            // 12.5 and 12.5 both give 1.
-            if (x.DataMB + x.IndexMB + x.ReservedMB + x.UnusedMB >=
-                y.DataMB + y.IndexMB + y.ReservedMB + y.UnusedMB) {
-                return 1;
-            }
-            // Never returns 0, so two items with equal totals each compare as greater than the
-            // other; x or y being null throws NullReferenceException.
-            return -1;
+            // A larger TotalMB sorts later and equal totals give 0; x or y being null throws
+            // NullReferenceException.
+            return x.TotalMB.CompareTo(y.TotalMB);
         }
 
         public int CompareTo(DatabaseTableSpaceDetails other)

@@ -122,7 +122,7 @@ namespace Telerik.WinControls.UI
             {
                 using (Brush brush = new SolidBrush(colors[s % colors.Length]))
                     g.FillRectangle(brush, plot.Right + 20, plot.Top + 20 * s, 12, 12);
-                g.DrawString(Series[s].Legend.Title ?? Series[s].Name, Font, Brushes.Black, plot.Right + 36, plot.Top + 20 * s);
+                g.DrawString(Series[s].Legend.Title ?? "", Font, Brushes.Black, plot.Right + 36, plot.Top + 20 * s);
             }
         }
         public void BeginInit() { }

@@ -58,7 +58,7 @@ namespace DAL.SQLServer
             com1.CommandType = CommandType.Text;
             SqlDataReader reader1 = db.GetReader(com1, true);
 
-            if (reader1.Read())
+            if (single != null && reader1.Read())
             {
                 single.Definition = reader1.GetString(0);
             }

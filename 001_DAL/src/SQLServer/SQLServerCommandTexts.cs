@@ -10,9 +10,10 @@ namespace DAL.SQLServer
 
         /// <summary>
         /// Name, object id, create and modify dates, schema, description (@propertyName) and type.
-        /// @filter narrows by name (LIKE), or is the exact name when queryingObject is set.
+        /// @filter narrows by name (LIKE), or is the exact name when queryingObject is set; with
+        /// parentName, only the objects of the table @parentName.
         /// </summary>
-        public static string GetObjects(string extendedPropertyName, string[] types, string filter, bool queryingObject = false)
+        public static string GetObjects(string extendedPropertyName, string[] types, string filter, bool queryingObject = false, string parentName = null)
         {
             return @"SELECT o.name, o.object_id, o.create_date, o.modify_date, s.name AS schema_name, CAST(ep.value AS nvarchar(max)) AS description, RTRIM(o.type) AS type
 FROM sys.objects o
@@ -20,6 +21,7 @@ INNER JOIN sys.schemas s ON s.schema_id = o.schema_id
 LEFT JOIN sys.extended_properties ep ON ep.class = 1 AND ep.major_id = o.object_id AND ep.minor_id = 0 AND ep.name = @propertyName
 WHERE o.type IN (N'" + string.Join("', N'", types) + "')"
                 + (queryingObject ? " AND o.name = @filter" : filter == null ? "" : " AND o.name LIKE @filter")
+                + (parentName == null ? "" : " AND o.parent_object_id IN (SELECT t.object_id FROM sys.objects t WHERE t.name = @parentName)")
                 + " ORDER BY o.name";
         }
 

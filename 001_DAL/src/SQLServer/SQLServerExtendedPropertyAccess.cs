@@ -135,6 +135,8 @@ namespace DAL.SQLServer {
                 connection.Close();
             } catch (Exception) {
                 throw;
+            } finally {
+                connection.Close();
             }
             return true;
         }
@@ -158,6 +160,8 @@ namespace DAL.SQLServer {
                 connection.Close();
             } catch (Exception) {
                 throw;
+            } finally {
+                connection.Close();
             }
             // Reports success only when the drop affected at least one row; a null count counts as
             // failure.

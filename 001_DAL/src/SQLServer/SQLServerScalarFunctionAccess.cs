@@ -78,8 +78,7 @@ namespace DAL.SQLServer {
             defCommand.Parameters.AddWithValue("@name", filter);
             defCommand.CommandType = CommandType.Text;
             SqlDataReader defReader = db.GetReader(defCommand, true);
-            if (defReader.Read()) {
-                // Throws when function stayed null but a definition row exists for the filter.
+            if (function != null && defReader.Read()) {
                 function.Definition = defReader.GetString(0);
             }
             defReader.Close();

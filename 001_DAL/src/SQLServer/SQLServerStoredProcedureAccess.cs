@@ -77,8 +77,7 @@ namespace DAL.SQLServer {
             defCommand.Parameters.AddWithValue("@name", filter);
             defCommand.CommandType = CommandType.Text;
             SqlDataReader defReader = db.GetReader(defCommand, true);
-            if (defReader.Read()) {
-                // Throws when no procedure row was found but the definition query returns text.
+            if (storedProcedure != null && defReader.Read()) {
                 storedProcedure.Definition = defReader.GetString(0);
             }
             defReader.Close();

@@ -82,9 +82,7 @@ namespace DAL.SQLServer {
             defCommand.Parameters.AddWithValue("@name", filter);
             defCommand.CommandType = CommandType.Text;
             SqlDataReader defReader = db.GetReader(defCommand, true);
-            if (defReader.Read()) {
-                // If the object query found nothing, function is still null here and this line
-                // throws when the definition query does return a row.
+            if (function != null && defReader.Read()) {
                 function.Definition = defReader.GetString(0);
             }
             defReader.Close();

@@ -23,9 +23,10 @@ namespace DAL.SQLServer
                 throw new Exception("Please specify a database");
             }
             List<Trigger> triggers = new List<Trigger>();
-            SqlCommand com = new SqlCommand(SQLServerCommandTexts.GetObjects(extendedPropertyName, new string[] { SysObjectTypes.TRIGGER }, filter, false), new SqlConnection(project.Connection.connectionString()));
+            SqlCommand com = new SqlCommand(SQLServerCommandTexts.GetObjects(extendedPropertyName, new string[] { SysObjectTypes.TRIGGER }, filter, false, table.name), new SqlConnection(project.Connection.connectionString()));
             com.Parameters.AddWithValue("@propertyName", (object)extendedPropertyName ?? DBNull.Value);
             com.Parameters.AddWithValue("@filter", "%" + filter + "%");
+            com.Parameters.AddWithValue("@parentName", table.name);
             com.CommandType = CommandType.Text;
             SqlDataReader reader = db.GetReader(com, true);
 

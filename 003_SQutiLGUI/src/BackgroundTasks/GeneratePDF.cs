@@ -47,6 +47,9 @@ namespace SQutiLGUI.BackgroundTasks
                         Cancelled = true;
                     }
                 }
+                // An error of the worker thread is handed back as a fourth item.
+                if (dataToSend.Count > 3)
+                    throw new Exception("PDF Generation Failed!", (Exception)dataToSend[3]);
             }
             else
             {
@@ -73,14 +76,14 @@ namespace SQutiLGUI.BackgroundTasks
             IPDFController check = (IPDFController)dataReceived[0];
             string xml = (string)dataReceived[1];
             DocumentPreferences documentPreferences = (DocumentPreferences)dataReceived[2];
-            // Exceptions from Process are swallowed, so Execute returns normally after a failed
-            // generation.
+            // Exceptions from Process are added to the list, so Execute throws them after the
+            // thread ends; an abort by Cancelled is not caught.
             try
             {
                 check.Process(xml, documentPreferences);
             }
-            catch
-            { }
+            catch (Exception ex) when (!(ex is ThreadAbortException))
+            { dataReceived.Add(ex); }
         }
     }
 }

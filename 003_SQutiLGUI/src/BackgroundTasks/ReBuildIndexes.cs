@@ -9,8 +9,8 @@ namespace SQutiLGUI.BackgroundTasks
     public class ReBuildIndexes : GenericProcess
     {
         private IAnalyseAccess _analyseAccess;
-        private Dictionary<string, string> _tableIndexPair;
-        public ReBuildIndexes(IAnalyseAccess analyseAccess, Dictionary<string, string> tableIndexPair)
+        private ICollection<KeyValuePair<string, string>> _tableIndexPair;
+        public ReBuildIndexes(IAnalyseAccess analyseAccess, ICollection<KeyValuePair<string, string>> tableIndexPair)
         {
             _analyseAccess = analyseAccess;
             _tableIndexPair = tableIndexPair;

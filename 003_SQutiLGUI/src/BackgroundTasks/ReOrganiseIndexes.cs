@@ -8,8 +8,8 @@ namespace SQutiLGUI.BackgroundTasks
     public class ReOrganiseIndexes : GenericProcess
     {
         private IAnalyseAccess _analyseAccess;
-        private Dictionary<string, string> _tableIndexPair;
-        public ReOrganiseIndexes(IAnalyseAccess analyseAccess, Dictionary<string, string> tableIndexPair)
+        private ICollection<KeyValuePair<string, string>> _tableIndexPair;
+        public ReOrganiseIndexes(IAnalyseAccess analyseAccess, ICollection<KeyValuePair<string, string>> tableIndexPair)
         {
             _analyseAccess = analyseAccess;
             _tableIndexPair = tableIndexPair;

@@ -89,18 +89,18 @@ namespace SQutiLGUI.UserControls
         }
 
         /// <summary>
-        /// Maps index name to schema-qualified table name for every selected row. Index names are the keys, so two
-        /// selected rows with the same index name make Add throw ArgumentException.
+        /// Pairs index name with schema-qualified table name for every selected row, so two
+        /// tables may have an index of the same name.
         /// </summary>
-        private Dictionary<String,String> GetSelectedTableIndexes()
+        private List<KeyValuePair<String,String>> GetSelectedTableIndexes()
         {
-            Dictionary<String, String> selectedTablesIndexes = new Dictionary<String, String>();
+            List<KeyValuePair<String, String>> selectedTablesIndexes = new List<KeyValuePair<String, String>>();
             foreach (GridViewRowInfo row in gvIndexesFragmentation.Rows)
             {
                 if (row.IsSelected)
                 {
                     // Both cells must hold non-null values, or ToString throws.
-                    selectedTablesIndexes.Add(row.Cells["Name"].Value.ToString(),row.Cells["Schema"].Value.ToString() + "." + row.Cells["Table"].Value.ToString());
+                    selectedTablesIndexes.Add(new KeyValuePair<String, String>(row.Cells["Name"].Value.ToString(),row.Cells["Schema"].Value.ToString() + "." + row.Cells["Table"].Value.ToString()));
                 }
             }
             return selectedTablesIndexes;

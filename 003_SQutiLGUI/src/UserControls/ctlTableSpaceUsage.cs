@@ -56,8 +56,8 @@ namespace SQutiLGUI.UserControls
             reservedSeries.CombineMode = ChartSeriesCombineMode.None;
 
             // Casting the decimal to int drops the fraction, so 10.7 becomes 10. Values above
-            // Int32.MaxValue throw OverflowException.
-            IList<DatabaseTableSpaceDetails> list = analyseAccess.GetTablesSpaceDetails((int) radSpinTableSize.Value);
+            // Int32.MaxValue are taken as Int32.MaxValue.
+            IList<DatabaseTableSpaceDetails> list = analyseAccess.GetTablesSpaceDetails((int) Math.Min(radSpinTableSize.Value, int.MaxValue));
 
             // Each table adds one point to every series with its name as the category, so its four
             // bars share one category. An empty list leaves four empty series.
@@ -114,8 +114,9 @@ namespace SQutiLGUI.UserControls
 
         private void radButton1_Click(object sender, EventArgs e)
         {
-            // Rebuilds the chart with the current minimum size.
+            // Rebuilds the chart with the current minimum size, and titles the new legend items.
             LoadData();
+            ctlTableSpaceUsage_Load(sender, e);
         }
 
     }
