@@ -433,8 +433,8 @@ namespace SQutiLGUI
             // check changes and save
             HostWindow win = e.NewWindow as HostWindow;
             // Only documents implementing IDBUpdatable with pending changes ask first. Yes saves
-            // and closes (or keeps the tab open when the save fails), No closes without saving, and Cancel or any other result keeps the tab
-            // open.
+            // and closes, or keeps the tab open when the save fails; No closes without saving, and
+            // Cancel or any other result keeps the tab open.
             if (win != null && win.Content is IDBUpdatable && ((IDBUpdatable)win.Content).hasChanges)
             {
                 DialogResult msg = MessageBox.Show("Save changes to " + win.Text +"?", "Current item has changes", MessageBoxButtons.YesNoCancel);
