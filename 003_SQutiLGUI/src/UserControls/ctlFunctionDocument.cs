@@ -16,9 +16,7 @@ namespace SQutiLGUI.UserControls
         {
             InitializeComponent();
             this.function = function;
-            // The function's events throw without a handler, so both are taken before any edit.
             Document(function);
-            function.Saved += (sender, e) => { };
 
             lblName.Text = function.schema + "." + function.name + "    Created: " + function.createDate + "    Modified: " + function.modifyDate;
             txtDescription.Text = function.Description;

@@ -16,9 +16,7 @@ namespace SQutiLGUI.UserControls
         {
             InitializeComponent();
             this.storedProcedure = storedProcedure;
-            // The procedure's events throw without a handler, so both are taken before any edit.
             Document(storedProcedure);
-            storedProcedure.Saved += (sender, e) => { };
 
             lblName.Text = storedProcedure.schema + "." + storedProcedure.name + "    Created: " + storedProcedure.createDate + "    Modified: " + storedProcedure.modifyDate;
             txtDescription.Text = storedProcedure.Description;

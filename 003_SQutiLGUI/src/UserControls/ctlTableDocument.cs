@@ -16,9 +16,7 @@ namespace SQutiLGUI.UserControls
         {
             InitializeComponent();
             this.table = table;
-            // The table's events throw without a handler, so both are taken before any edit.
             Document(table);
-            table.Saved += (sender, e) => { };
 
             lblName.Text = table.schema + "." + table.name + "    Created: " + table.createDate + "    Modified: " + table.modifyDate;
             txtDescription.Text = table.Description;

@@ -16,9 +16,7 @@ namespace SQutiLGUI.UserControls
         {
             InitializeComponent();
             this.trigger = trigger;
-            // The trigger's events throw without a handler, so both are taken before any edit.
             Document(trigger);
-            trigger.Saved += (sender, e) => { };
 
             lblName.Text = trigger.schema + "." + trigger.name + " on " + trigger.table.name + "    Created: " + trigger.createDate + "    Modified: " + trigger.modifyDate;
             chkDisabled.Checked = trigger.IsDisabled;

@@ -16,9 +16,7 @@ namespace SQutiLGUI.UserControls
         {
             InitializeComponent();
             this.view = view;
-            // The view's events throw without a handler, so both are taken before any edit.
             Document(view);
-            view.Saved += (sender, e) => { };
 
             lblName.Text = view.schema + "." + view.name + "    Created: " + view.createDate + "    Modified: " + view.modifyDate;
             txtDescription.Text = view.Description;
