@@ -29,7 +29,7 @@ namespace SQutiLGUI.BackgroundTasks
                 else
                 {
                     _analyseAccess.IndexAction(_tableIndexPair.ElementAt(i), "REBUILD");
-                    // Percent done: with 4 pairs this gives 25, 50, 75, 100. An empty dictionary
+                    // Percent done: with 4 pairs this gives 25, 50, 75, 100. An empty collection
                     // never sets Progress.
                     Progress = Convert.ToInt32(((float)(i+1) / _tableIndexPair.Count) * 100);
                     Thread.Sleep(100);
