@@ -7,5 +7,5 @@ dotnet build SQutiL.slnx -v q -nologo
 dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServerStandIn.dll --port 14330 --user sa --password Sample_Pass1 &
 server=$!
 trap 'kill $server 2>/dev/null' EXIT
-cd 003_SQutiLGUI/bin/Debug/net48
+cd SQutiLGUI/bin/Debug/net48
 MONO_IOMAP=all mono SQutiLGUI.exe
