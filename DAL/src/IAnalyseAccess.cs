@@ -25,8 +25,8 @@ namespace DAL
         /// Rebuild or reorganize a Table Index.
         /// </summary>
         /// <param name="TableIndexPair">
-        /// Key = Table name
-        /// Value = Index name
+        /// Key = Index name
+        /// Value = Table name
         /// </param>
         bool IndexAction(KeyValuePair<string, string> TableIndexPair, string action);
 

@@ -38,7 +38,7 @@ namespace DAL
                         _columns[i].PropertyChanged += new EventHandler(ForwardPropertyChanged);
                     }
                 }
-                return _columns; ;
+                return _columns;
             }
         }
 
@@ -123,8 +123,7 @@ namespace DAL
         public bool save()
         {
             var EPA = ExtendedPropertyAccessFactory.GetInstance(_project);
-            bool success = true;
-            success = EPA.save(this, _project.PropertyName);
+            bool success = EPA.save(this, _project.PropertyName);
 
             // Columns that were never opened are loaded here just to check their flags, which
             // costs one query.

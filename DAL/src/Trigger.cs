@@ -132,10 +132,9 @@ namespace DAL
         public bool save()
         {
             var EPA = ExtendedPropertyAccessFactory.GetInstance(_project);
-            bool success = true;
             // The owning table is passed because the property is attached to the trigger under
             // that table.
-            success = EPA.save(this, _project.PropertyName, table);
+            bool success = EPA.save(this, _project.PropertyName, table);
 
             // Saved is raised even when the save fails.
             _hasChanges = !success;

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using DAL.enums;
 
 namespace DAL.SQLServer
 {
@@ -26,18 +27,18 @@ namespace DAL.SQLServer
             while (reader.Read())
             {
 
-                columns.Add(new Column(SQLServerAccess.GetSafeString(reader, 0),
-                                       reader.GetInt32(1),
-                                       reader.GetBoolean(2), 
-                                       SQLServerAccess.GetSafeString(reader, 3),
-                                       reader.GetInt16(4),
-                                       reader.GetByte(5),
-                                       reader.GetByte(6),
-                                       reader.GetBoolean(7),
-                                       SQLServerAccess.GetSafeString(reader, 8),
-                                       SQLServerAccess.GetSafeString(reader, 9),
-                                       reader.GetBoolean(10),
-                                       SQLServerAccess.GetSafeString(reader, 11),
+                columns.Add(new Column(SQLServerAccess.GetSafeString(reader, (int)ColumnColumns.COLUMN_NAME),
+                                       reader.GetInt32((int)ColumnColumns.COLUMN_ID),
+                                       reader.GetBoolean((int)ColumnColumns.IS_NULLABLE), 
+                                       SQLServerAccess.GetSafeString(reader, (int)ColumnColumns.DATATYPE),
+                                       reader.GetInt16((int)ColumnColumns.MAXLENGTH),
+                                       reader.GetByte((int)ColumnColumns.PRECISION),
+                                       reader.GetByte((int)ColumnColumns.SCALE),
+                                       reader.GetBoolean((int)ColumnColumns.IS_IDENTITY),
+                                       SQLServerAccess.GetSafeString(reader, (int)ColumnColumns.EXTENDED_PROPERTY_VALUE),
+                                       SQLServerAccess.GetSafeString(reader, (int)ColumnColumns.DEFAULT_DEFINITION),
+                                       reader.GetBoolean((int)ColumnColumns.IS_PK_COLUMN),
+                                       SQLServerAccess.GetSafeString(reader, (int)ColumnColumns.ForeignKey_Name),
                                        _project,
                                        parent)
                                        );

@@ -47,14 +47,14 @@ namespace DAL.SQLServer {
             return save(sp.schema, Level0ObjectTypes.SCHEMA, sp.name, Level1ObjectTypes.PROCEDURE, parameter.Name, Level2ObjectTypes.PARAMETER, descriptionTag, parameter.Description);
         }
 
-        public bool save(FunctionParameter parameter, Function sp, IDBUpdatable parent, string propertyName, bool isAggregate) {
+        public bool save(FunctionParameter parameter, Function function, IDBUpdatable parent, string propertyName, bool isAggregate) {
             string type = "";
             if (isAggregate) {
                 type = Level1ObjectTypes.AGGREGATE;
             } else {
                 type = Level1ObjectTypes.FUNCTION;
             }
-            return save(sp.schema, Level0ObjectTypes.SCHEMA, sp.name, type, parameter.Name, Level2ObjectTypes.PARAMETER, descriptionTag, parameter.Description);
+            return save(function.schema, Level0ObjectTypes.SCHEMA, function.name, type, parameter.Name, Level2ObjectTypes.PARAMETER, descriptionTag, parameter.Description);
         }
 
         public bool save(StoredProcedure storedProcedure, string propertyName) {

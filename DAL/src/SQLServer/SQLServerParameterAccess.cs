@@ -4,6 +4,7 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using DAL.enums;
 
 #endregion
 
@@ -46,11 +47,11 @@ namespace DAL.SQLServer {
             while(r.Read()) {
                 // Column 0 is read as a non-null int; columns 6 to 9 give null strings on NULL,
                 // and the typed getters need int, tinyint, int and smallint in that order.
-                parameters.Add(new Parameter(r.GetInt32(0), SQLServerAccess.GetSafeString(r, 1), SQLServerAccess.GetSafeString(r, 2),
-                                                SQLServerAccess.GetSafeString(r, 3), SQLServerAccess.GetSafeString(r, 4), SQLServerAccess.GetSafeString(r, 5),
-                                                r.IsDBNull(6) ? null : r.GetInt32(6).ToString(), r.IsDBNull(7) ? null : r.GetByte(7).ToString(),
-                                                r.IsDBNull(8) ? null : r.GetInt32(8).ToString(), r.IsDBNull(9) ? null : r.GetInt16(9).ToString(),
-                                                SQLServerAccess.GetSafeString(r, 10), SQLServerAccess.GetSafeString(r, 11), SQLServerAccess.GetSafeString(r, 12),
+                parameters.Add(new Parameter(r.GetInt32((int)ParameterColumns.ORDINAL_POSITION), SQLServerAccess.GetSafeString(r, (int)ParameterColumns.PARAMETER_MODE), SQLServerAccess.GetSafeString(r, (int)ParameterColumns.IS_RESULT),
+                                                SQLServerAccess.GetSafeString(r, (int)ParameterColumns.AS_LOCATOR), SQLServerAccess.GetSafeString(r, (int)ParameterColumns.PARAMETER_NAME), SQLServerAccess.GetSafeString(r, (int)ParameterColumns.DATA_TYPE),
+                                                r.IsDBNull((int)ParameterColumns.CHARACTER_MAXIMUM_LENGTH) ? null : r.GetInt32((int)ParameterColumns.CHARACTER_MAXIMUM_LENGTH).ToString(), r.IsDBNull((int)ParameterColumns.NUMERIC_PRECISION) ? null : r.GetByte((int)ParameterColumns.NUMERIC_PRECISION).ToString(),
+                                                r.IsDBNull((int)ParameterColumns.NUMERIC_SCALE) ? null : r.GetInt32((int)ParameterColumns.NUMERIC_SCALE).ToString(), r.IsDBNull((int)ParameterColumns.DATETIME_PRECISION) ? null : r.GetInt16((int)ParameterColumns.DATETIME_PRECISION).ToString(),
+                                                SQLServerAccess.GetSafeString(r, (int)ParameterColumns.INTERVAL_TYPE), SQLServerAccess.GetSafeString(r, (int)ParameterColumns.INTERVAL_PRECISION), SQLServerAccess.GetSafeString(r, (int)ParameterColumns.Description),
                                                 _project, parent, procedure));
             }
             

@@ -4,6 +4,7 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using DAL.enums;
 #endregion
 
 namespace DAL.SQLServer {
@@ -35,10 +36,10 @@ namespace DAL.SQLServer {
             
             while (r.Read()) {
                 storedProcedures.Add(new StoredProcedure(
-                    SQLServerAccess.GetSafeString(r, 0), //name  
-                    SQLServerAccess.GetSafeString(r, 4), //additional properties
-                    SQLServerAccess.GetSafeString(r, 5),
-                    r.GetDateTime(2), r.GetDateTime(3), project));
+                    SQLServerAccess.GetSafeString(r, (int)StoredProcedureColumns.Name), //name  
+                    SQLServerAccess.GetSafeString(r, (int)StoredProcedureColumns.SchemaName), //additional properties
+                    SQLServerAccess.GetSafeString(r, (int)StoredProcedureColumns.Description),
+                    r.GetDateTime((int)StoredProcedureColumns.CreateDate), r.GetDateTime((int)StoredProcedureColumns.ModifyDate), project));
             }
             r.Close();
             
@@ -62,10 +63,10 @@ namespace DAL.SQLServer {
             SqlDataReader r = db.GetReader(sqlCommand, true);
             if (r.Read()) {
                 storedProcedure = new StoredProcedure(
-                    SQLServerAccess.GetSafeString(r, 0), //name
-                    SQLServerAccess.GetSafeString(r, 4), // additional properties
-                    SQLServerAccess.GetSafeString(r, 5),
-                    r.GetDateTime(2), r.GetDateTime(3), project);
+                    SQLServerAccess.GetSafeString(r, (int)StoredProcedureColumns.Name), //name
+                    SQLServerAccess.GetSafeString(r, (int)StoredProcedureColumns.SchemaName), // additional properties
+                    SQLServerAccess.GetSafeString(r, (int)StoredProcedureColumns.Description),
+                    r.GetDateTime((int)StoredProcedureColumns.CreateDate), r.GetDateTime((int)StoredProcedureColumns.ModifyDate), project);
             }
             r.Close();
 

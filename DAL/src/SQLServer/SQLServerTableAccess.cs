@@ -1,3 +1,4 @@
+using DAL.enums;
 using SQutiLResources;
 using System;
 using System.Collections.Generic;
@@ -30,7 +31,7 @@ namespace DAL.SQLServer
             SqlDataReader reader = db.GetReader(command, true);
             while (reader.Read())
             {
-                tables.Add(new Table(SQLServerAccess.GetSafeString(reader, 0), SQLServerAccess.GetSafeString(reader, 4), SQLServerAccess.GetSafeString(reader, 5), "", reader.GetDateTime(2), reader.GetDateTime(3), project));
+                tables.Add(new Table(SQLServerAccess.GetSafeString(reader, (int)TableColumns.Name), SQLServerAccess.GetSafeString(reader, (int)TableColumns.SchemaName), SQLServerAccess.GetSafeString(reader, (int)TableColumns.Description), "", reader.GetDateTime((int)TableColumns.CreateDate), reader.GetDateTime((int)TableColumns.ModifyDate), project));
             }
             reader.Close();
             return tables;
@@ -50,7 +51,7 @@ namespace DAL.SQLServer
             SqlDataReader reader = db.GetReader(command, true);
             if (reader.Read())
             {
-                table = new Table(SQLServerAccess.GetSafeString(reader, 0), SQLServerAccess.GetSafeString(reader, 4), SQLServerAccess.GetSafeString(reader, 5), "", reader.GetDateTime(2), reader.GetDateTime(3), project);
+                table = new Table(SQLServerAccess.GetSafeString(reader, (int)TableColumns.Name), SQLServerAccess.GetSafeString(reader, (int)TableColumns.SchemaName), SQLServerAccess.GetSafeString(reader, (int)TableColumns.Description), "", reader.GetDateTime((int)TableColumns.CreateDate), reader.GetDateTime((int)TableColumns.ModifyDate), project);
             }
             reader.Close();
             return table;

@@ -1,3 +1,4 @@
+using DAL.enums;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -33,12 +34,12 @@ namespace DAL.SQLServer
             while (reader.Read())
             {
                 triggers.Add(new Trigger(   table,
-                                            SQLServerAccess.GetSafeString(reader,0), 
-                                            SQLServerAccess.GetSafeString(reader,4), 
-                                            SQLServerAccess.GetSafeString(reader,5), 
+                                            SQLServerAccess.GetSafeString(reader,(int)TriggerColumns.Name), 
+                                            SQLServerAccess.GetSafeString(reader,(int)TriggerColumns.SchemaName), 
+                                            SQLServerAccess.GetSafeString(reader,(int)TriggerColumns.Description), 
                                             "", 
-                                            reader.GetDateTime(2), 
-                                            reader.GetDateTime(3),
+                                            reader.GetDateTime((int)TriggerColumns.CreateDate), 
+                                            reader.GetDateTime((int)TriggerColumns.ModifyDate),
                                             project));
 
             }
@@ -63,12 +64,12 @@ namespace DAL.SQLServer
             if(reader.Read())
             {
                 trigger = new Trigger(  table,
-                                        SQLServerAccess.GetSafeString(reader,0), 
-                                        SQLServerAccess.GetSafeString(reader,4), 
-                                        SQLServerAccess.GetSafeString(reader,5), 
+                                        SQLServerAccess.GetSafeString(reader,(int)TriggerColumns.Name), 
+                                        SQLServerAccess.GetSafeString(reader,(int)TriggerColumns.SchemaName), 
+                                        SQLServerAccess.GetSafeString(reader,(int)TriggerColumns.Description), 
                                         "", 
-                                        reader.GetDateTime(2), 
-                                        reader.GetDateTime(3),
+                                        reader.GetDateTime((int)TriggerColumns.CreateDate), 
+                                        reader.GetDateTime((int)TriggerColumns.ModifyDate),
                                         project);
             }
             reader.Close();

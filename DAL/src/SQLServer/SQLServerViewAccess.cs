@@ -1,3 +1,4 @@
+using DAL.enums;
 using SQutiLResources;
 using System;
 using System.Collections.Generic;
@@ -27,37 +28,37 @@ namespace DAL.SQLServer
             while (reader.Read())
             {
                 views.Add(new View(project,
-                        SQLServerAccess.GetSafeString(reader, 0),
-                        SQLServerAccess.GetSafeString(reader, 4),
-                        SQLServerAccess.GetSafeString(reader, 5),
-                        reader.GetDateTime(2),
-                        reader.GetDateTime(3)));
+                        SQLServerAccess.GetSafeString(reader, (int)ViewColumns.Name),
+                        SQLServerAccess.GetSafeString(reader, (int)ViewColumns.SchemaName),
+                        SQLServerAccess.GetSafeString(reader, (int)ViewColumns.Description),
+                        reader.GetDateTime((int)ViewColumns.CreateDate),
+                        reader.GetDateTime((int)ViewColumns.ModifyDate)));
             }
             reader.Close();
             command.Connection.Close();
             return views;
         }
 
-        public View GetSingle(string extendedPropertyName, string tableName)
+        public View GetSingle(string extendedPropertyName, string viewName)
         {
             if (string.IsNullOrEmpty(project.Connection.database))
             {
                 throw new Exception("Please specify a database");
             }
             View view = null;
-            var command = new SqlCommand(SQLServerCommandTexts.GetObjects(extendedPropertyName, new string[] { SysObjectTypes.VIEW }, tableName, queryingObject: true), new SqlConnection(project.Connection.connectionString()));
+            var command = new SqlCommand(SQLServerCommandTexts.GetObjects(extendedPropertyName, new string[] { SysObjectTypes.VIEW }, viewName, queryingObject: true), new SqlConnection(project.Connection.connectionString()));
             command.Parameters.AddWithValue("@propertyName", (object)extendedPropertyName ?? DBNull.Value);
-            command.Parameters.AddWithValue("@filter", tableName);
+            command.Parameters.AddWithValue("@filter", viewName);
             command.CommandType = System.Data.CommandType.Text;
             SqlDataReader reader = db.GetReader(command);
             if (reader.Read())
             {
                 view = new View(project,
-                        SQLServerAccess.GetSafeString(reader, 0),
-                        SQLServerAccess.GetSafeString(reader, 4),
-                        SQLServerAccess.GetSafeString(reader, 5),
-                        reader.GetDateTime(2),
-                        reader.GetDateTime(3));
+                        SQLServerAccess.GetSafeString(reader, (int)ViewColumns.Name),
+                        SQLServerAccess.GetSafeString(reader, (int)ViewColumns.SchemaName),
+                        SQLServerAccess.GetSafeString(reader, (int)ViewColumns.Description),
+                        reader.GetDateTime((int)ViewColumns.CreateDate),
+                        reader.GetDateTime((int)ViewColumns.ModifyDate));
             }
             reader.Close();
             command.Connection.Close();

@@ -55,8 +55,7 @@ namespace DAL.Classes.SQLServer
 
         public bool IndexAction(KeyValuePair<string, string> TableIndexPair, string action)
         {
-            string query = "";
-            query = "ALTER INDEX " + TableIndexPair.Key + " ON " + TableIndexPair.Value + " " + action + "; ";
+            string query = "ALTER INDEX " + TableIndexPair.Key + " ON " + TableIndexPair.Value + " " + action + "; ";
             SqlCommand com = new SqlCommand(query, new SqlConnection(_connectionString));
             com.CommandType = CommandType.Text;
             var db = new SQLServerAccess(_connectionString);

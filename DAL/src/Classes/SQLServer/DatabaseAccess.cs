@@ -28,7 +28,7 @@ namespace DAL.Classes.SQLServer {
             }
             connectionString = builder.ConnectionString;
 
-            List<string> lstFilename = new List<string>();
+            List<string> lstDatabases = new List<string>();
             
             SqlConnection connection = new SqlConnection(connectionString);
             // Database ids 1 to 4 are the system databases, so only user databases are returned.
@@ -37,13 +37,13 @@ namespace DAL.Classes.SQLServer {
             SQLServerAccess db = new SQLServerAccess(connectionString);
             SqlDataReader reader = db.GetReader(sqlCommand, true);
             while (reader.Read()) {
-                lstFilename.Add(reader["name"].ToString());
+                lstDatabases.Add(reader["name"].ToString());
             }
 
             reader.Close();
 
             sqlCommand.Connection.Close();
-            return lstFilename;
+            return lstDatabases;
         }
 
 
