@@ -87,7 +87,7 @@ namespace SQutiL.Tests
             int about = 0;
             Run(main =>
             {
-                Call(main, "radButtonElement2_Click", null, None);
+                Call(main, "btnRegister_Click", null, None);
                 Assert.Contains("** UNLICENSED **", main.Text);
             }, f =>
             {
@@ -127,7 +127,7 @@ namespace SQutiL.Tests
 
                 List<string> first10 = TableAccessFactory.GetInstance(project).GetTables("MS_Description", null).Select(t => t.name).Take(10).ToList();
                 Assert.Equal(10, first10.Count);
-                Assert.Equal(first10, Tables(main).Nodes.Cast<RadTreeNode>().Select(n => n.Text));
+                Assert.Equal(first10, Tables(main).Nodes.Select(n => n.Text));
                 Assert.False(Field<RadTreeView>(main, "treeBrowser").Nodes["ndViews"].Enabled);
             }, NewSample(shown));
             Assert.Contains(shown, m => m.StartsWith("View limited to 10 tables"));
@@ -144,7 +144,7 @@ namespace SQutiL.Tests
                 Call(main, "txtSearch_KeyDown", null, new KeyEventArgs(Keys.A));
                 Assert.Equal(10, Tables(main).Nodes.Count);
                 Call(main, "txtSearch_KeyDown", null, new KeyEventArgs(Keys.Return));
-                Assert.Equal(new[] { "Categories", "OrderLines", "Orders" }, Tables(main).Nodes.Cast<RadTreeNode>().Select(n => n.Text));
+                Assert.Equal(new[] { "Categories", "OrderLines", "Orders" }, Tables(main).Nodes.Select(n => n.Text));
 
                 Call(main, "radMenuItem1_Click_1", null, None);
                 Assert.Equal(10, Tables(main).Nodes.Count);
@@ -154,7 +154,7 @@ namespace SQutiL.Tests
                 ((TreeView)tree).SelectedNode = null;
                 Call(main, "treeBrowser_KeyDown", null, new KeyEventArgs(Keys.C));
                 Assert.Null(tree.SelectedNode);
-                Tables(main).Nodes.Cast<RadTreeNode>().First(n => n.Text == "Addresses").Selected = true;
+                Tables(main).Nodes.First(n => n.Text == "Addresses").Selected = true;
                 List<string> visited = new List<string>();
                 foreach (Keys key in new[] { Keys.C, Keys.C, Keys.C, Keys.O })
                 {
@@ -272,7 +272,7 @@ namespace SQutiL.Tests
                 Call(main, "btnIndexes_Click", null, None);
                 ctlIndexesFragmentation indexes = (ctlIndexesFragmentation)Active(main);
                 RadGridView grid = Field<RadGridView>(indexes, "gvIndexesFragmentation");
-                Func<Dictionary<string, double>> figures = () => grid.Rows.Cast<GridViewRowInfo>().ToDictionary(r => r.Cells["Name"].Value.ToString(), r => Convert.ToDouble(r.Cells["AvgFragmentationInPercentage"].Value));
+                Func<Dictionary<string, double>> figures = () => grid.Rows.ToDictionary(r => r.Cells["Name"].Value.ToString(), r => Convert.ToDouble(r.Cells["AvgFragmentationInPercentage"].Value));
                 Dictionary<string, double> before = figures();
                 List<string> selected = before.Where(p => p.Value > 0).Select(p => p.Key).Take(2).ToList();
                 Assert.NotEmpty(selected);
@@ -314,7 +314,7 @@ namespace SQutiL.Tests
                     grid.DataSource = new List<SQutiLObjects.DatabaseIndexDetails> {
                         new SQutiLObjects.DatabaseIndexDetails { Schema = "dbo", Table = "Customers", Name = "IX_Status" },
                         new SQutiLObjects.DatabaseIndexDetails { Schema = "Sales", Table = "Orders", Name = "IX_Status" } };
-                ((DataGridView)grid).SelectAll();
+                grid.SelectAll();
                 Call(indexes, "commandBarButton3_Click", null, None);
                 if (!sameName)
                     Field<Button>(Application.OpenForms.OfType<frmProcess>().Single(), "btnCancel").PerformClick();
@@ -352,7 +352,7 @@ namespace SQutiL.Tests
         {
             Run(main =>
             {
-                Call(main, "radMenuItem1_Click", null, None);
+                Call(main, "mnuExit_Click", null, None);
                 Assert.True(main.IsDisposed);
             });
         }

@@ -236,7 +236,7 @@ namespace SQutiL.Tests
             Run(main =>
             {
                 Open(main);
-                Call(main, "radButtonElement6_Click", null, EventArgs.Empty);
+                Call(main, "btnSearchDB_Click", null, EventArgs.Empty);
                 Control tab = Active(main);
                 Find<TextBox>(tab, "txtSearch").Text = text;
                 if (how == "Enter")

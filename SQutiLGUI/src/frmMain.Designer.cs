@@ -661,7 +661,7 @@ namespace SQutiLGUI {
             this.btnSearchDB.Text = "Search DB";
             this.btnSearchDB.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.btnSearchDB.Visibility = Telerik.WinControls.ElementVisibility.Visible;
-            this.btnSearchDB.Click += new System.EventHandler(this.radButtonElement6_Click);
+            this.btnSearchDB.Click += new System.EventHandler(this.btnSearchDB_Click);
             // 
             // radButtonElement1
             // 
@@ -684,7 +684,7 @@ namespace SQutiLGUI {
             this.btnRegister.StretchVertically = false;
             this.btnRegister.Text = "Register";
             this.btnRegister.Visibility = Telerik.WinControls.ElementVisibility.Visible;
-            this.btnRegister.Click += new System.EventHandler(this.radButtonElement2_Click);
+            this.btnRegister.Click += new System.EventHandler(this.btnRegister_Click);
             // 
             // mnuSaveAs
             // 
@@ -719,7 +719,7 @@ namespace SQutiLGUI {
             this.mnuExit.Name = "mnuExit";
             this.mnuExit.Text = "E&xit";
             this.mnuExit.Visibility = Telerik.WinControls.ElementVisibility.Visible;
-            this.mnuExit.Click += new System.EventHandler(this.radMenuItem1_Click);
+            this.mnuExit.Click += new System.EventHandler(this.mnuExit_Click);
             // 
             // radButtonElement4
             // 

@@ -190,8 +190,6 @@ namespace SQutiLGUI
                 btnIndexes.Enabled = true;
                 btnSearchDB.Enabled = true;
 
-                btnSearchDB.Enabled = true;
-
                 // The message shows on every call while unlicensed, i.e. on each new or opened
                 // project.
                 LicenceState licence = Licensing.licenceStatus(new AppSettings(Settings.Default.Email, Settings.Default.Licence, Settings.Default.ActivationCode));
@@ -493,7 +491,7 @@ namespace SQutiLGUI
             IViewAccess viewAccess = ViewAccessFactory.GetInstance(project);
             DAL.View view = viewAccess.GetSingle(project.PropertyName, viewName);
 
-            // is table open?
+            // is view open?
             for (int i = 0; i < radDock1.DocumentManager.DocumentArray.Length; i++)
             {
                 if ((string)radDock1.DocumentManager.DocumentArray[i].Tag == "V" + view.name)
@@ -525,7 +523,7 @@ namespace SQutiLGUI
             IStoredProcedureAccess storedProcedureAccess = StoredProcedureAccessFactory.GetInstance(project);
             StoredProcedure storedProcedure = storedProcedureAccess.GetSingle(project.PropertyName, storedProcedureName);
 
-            // is table open?
+            // is stored procedure open?
             for (int i = 0; i < radDock1.DocumentManager.DocumentArray.Length; i++)
             {
                 // Open stored procedure tabs are tagged "SP" + name, which differs from the tree's
@@ -560,7 +558,7 @@ namespace SQutiLGUI
             IFunctionAccess functionAccess = ScalarFunctionAccessFactory.GetInstance(project);
             DAL.Function function = functionAccess.GetSingle(project.PropertyName, functionName);
 
-            // is table open?
+            // is function open?
             for (int i = 0; i < radDock1.DocumentManager.DocumentArray.Length; i++)
             {
                 if ((string)radDock1.DocumentManager.DocumentArray[i].Tag == "SF" + functionName)
@@ -594,7 +592,7 @@ namespace SQutiLGUI
             IFunctionAccess functionAccess = AggregateFunctionAccessFactory.GetInstance(project);
             DAL.Function function = functionAccess.GetSingle(project.PropertyName, functionName);
 
-            // is table open?
+            // is function open?
             for (int i = 0; i < radDock1.DocumentManager.DocumentArray.Length; i++)
             {
                 if ((string)radDock1.DocumentManager.DocumentArray[i].Tag == "AF" + functionName)
@@ -627,7 +625,7 @@ namespace SQutiLGUI
             IFunctionAccess functionAccess = TableFunctionAccessFactory.GetInstance(project);
             DAL.Function function = functionAccess.GetSingle(project.PropertyName, functionName);
 
-            // is table open?
+            // is function open?
             for (int i = 0; i < radDock1.DocumentManager.DocumentArray.Length; i++)
             {
                 if ((string)radDock1.DocumentManager.DocumentArray[i].Tag == "TF" + functionName)
@@ -664,7 +662,7 @@ namespace SQutiLGUI
             ITriggerAccess triggerAccess = TriggerAccessFactory.GetInstance(project);
             DAL.Trigger trigger = triggerAccess.GetSingle(table, project.PropertyName, triggerName);
 
-            // is table open?
+            // is trigger open?
             for (int i = 0; i < radDock1.DocumentManager.DocumentArray.Length; i++)
             {
                 if ((string)radDock1.DocumentManager.DocumentArray[i].Tag == "TR" + trigger.name)
@@ -892,7 +890,7 @@ namespace SQutiLGUI
             SaveAs();
         }
 
-        private void radMenuItem1_Click(object sender, EventArgs e)
+        private void mnuExit_Click(object sender, EventArgs e)
         {
             Close();
         }
@@ -1006,7 +1004,7 @@ namespace SQutiLGUI
             }
         }
 
-        private void radButtonElement2_Click(object sender, EventArgs e)
+        private void btnRegister_Click(object sender, EventArgs e)
         {
             // enter licence keys
             frmSerial f = new frmSerial();
@@ -1121,7 +1119,7 @@ namespace SQutiLGUI
         }
         #endregion
 
-        private void radButtonElement6_Click(object sender, EventArgs e)
+        private void btnSearchDB_Click(object sender, EventArgs e)
         {
             // opentab
             for (int i = 0; i < radDock1.DocumentManager.DocumentArray.Length; i++)
@@ -1191,11 +1189,11 @@ namespace SQutiLGUI
 
         private void treeBrowser_KeyDown(object sender, KeyEventArgs e)
         {
-            int ltr = (int)e.KeyValue;
+            int ltr = e.KeyValue;
 
             // Only letter keys take part: 65..90 are Keys.A..Keys.Z, so Enum.GetName yields a
             // single letter "A".."Z" to match against node text.
-            if (ltr < 65 || ltr > 90)
+            if (ltr < (int)Keys.A || ltr > (int)Keys.Z)
                 return;
 
             string str = Enum.GetName(typeof(global::System.Windows.Forms.Keys), e.KeyCode);

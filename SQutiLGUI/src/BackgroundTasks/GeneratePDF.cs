@@ -21,20 +21,20 @@ namespace SQutiLGUI.BackgroundTasks
 
         public override void Execute(ref TaskCancellingPending cancellationPending)
         {
-            IPDFController check = new PDFController();
+            IPDFController pdfController = new PDFController();
             // Resolved against the current working directory, not the executable's folder.
-            string xslt = Path.GetFullPath("./squtil.xsd");
+            string xsdPath = Path.GetFullPath("./squtil.xsd");
             var generatedXml = DatabaseXmlController.GetDataBaseObjects(_project);
             Progress = 1;
 
             var xmlValidator = new XmlValidator();
             // PDF work starts only if the generated XML passes the schema; otherwise Execute
             // throws.
-            if (xmlValidator.Validate(generatedXml.Xml, xslt))
+            if (xmlValidator.Validate(generatedXml.Xml, xsdPath))
             {
                 newThread = new Thread(ExecuteProcessMethod);
                 // The order must match the indexes read in ExecuteProcessMethod.
-                ArrayList dataToSend = new ArrayList { check, generatedXml.Xml, _project.DocumentPreferences };
+                ArrayList dataToSend = new ArrayList { pdfController, generatedXml.Xml, _project.DocumentPreferences };
                 newThread.Start(dataToSend);
 
                 // Polls every 100 ms. While cancellation is pending, Cancelled is set on each
@@ -73,14 +73,14 @@ namespace SQutiLGUI.BackgroundTasks
         public static void ExecuteProcessMethod(Object data)
         {
             ArrayList dataReceived = (ArrayList)data;
-            IPDFController check = (IPDFController)dataReceived[0];
+            IPDFController pdfController = (IPDFController)dataReceived[0];
             string xml = (string)dataReceived[1];
             DocumentPreferences documentPreferences = (DocumentPreferences)dataReceived[2];
             // Exceptions from Process are added to the list, so Execute throws them after the
             // thread ends; an abort by Cancelled is not caught.
             try
             {
-                check.Process(xml, documentPreferences);
+                pdfController.Process(xml, documentPreferences);
             }
             catch (Exception ex) when (!(ex is ThreadAbortException))
             { dataReceived.Add(ex); }

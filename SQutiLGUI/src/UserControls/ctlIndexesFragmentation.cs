@@ -112,15 +112,15 @@ namespace SQutiLGUI.UserControls
         /// </summary>
         private List<String> GetSelectedTableNames()
         {
-            List<String> selectedTablesIndexes = new List<String>();
+            List<String> tableNames = new List<String>();
             foreach (GridViewRowInfo row in gvIndexesFragmentation.Rows)
             {
-                if (!selectedTablesIndexes.Contains(row.Cells["Table"].Value.ToString()))
+                if (!tableNames.Contains(row.Cells["Table"].Value.ToString()))
                 {
-                    selectedTablesIndexes.Add(row.Cells["Table"].Value.ToString());
+                    tableNames.Add(row.Cells["Table"].Value.ToString());
                 }
             }
-            return selectedTablesIndexes;
+            return tableNames;
 
         }
         private void btnRefresh_Click(object sender, EventArgs e)

@@ -304,11 +304,11 @@ namespace SQutiLGUI.UserControls
             }
         }
 
-        private void GetTablesInView(string TableName)
+        private void GetTablesInView(string ViewName)
         {
             RadTreeNode ndTables = null;
             DAL.IReferencesAccess selectedAccess = DAL.ReferencesAccessFactory.GetInstance(this.project);
-            List<string> tables = selectedAccess.GetTablesInView(TableName);
+            List<string> tables = selectedAccess.GetTablesInView(ViewName);
             if (tables.Count > 0)
             {
                 ndTables = new RadTreeNode("Tables referenced in view", false);
@@ -327,12 +327,12 @@ namespace SQutiLGUI.UserControls
             }
         }
 
-        private void GetViewsInView(string TableName)
+        private void GetViewsInView(string ViewName)
         {
 
             RadTreeNode ndViews = null;
             DAL.IReferencesAccess selectedAccess = DAL.ReferencesAccessFactory.GetInstance(this.project);
-            List<string> views = selectedAccess.GetViewsInView(TableName);
+            List<string> views = selectedAccess.GetViewsInView(ViewName);
             if (views.Count > 0)
             {
                 ndViews = new RadTreeNode("Views referenced in view", false);
@@ -350,12 +350,12 @@ namespace SQutiLGUI.UserControls
             }
         }
 
-        private void GetTablesInProcedure(string TableName)
+        private void GetTablesInProcedure(string ProcName)
         {
 
             RadTreeNode ndTables = null;
             DAL.IReferencesAccess selectedAccess = DAL.ReferencesAccessFactory.GetInstance(this.project);
-            List<string> tables = selectedAccess.GetTablesInProc(TableName);
+            List<string> tables = selectedAccess.GetTablesInProc(ProcName);
             if (tables.Count > 0)
             {
                 ndTables = new RadTreeNode("Tables referenced in proc", false);
@@ -373,12 +373,12 @@ namespace SQutiLGUI.UserControls
             }
         }
 
-        private void GetViewsInProcedure(string TableName)
+        private void GetViewsInProcedure(string ProcName)
         {
 
             RadTreeNode ndViews = null;
             DAL.IReferencesAccess selectedAccess = DAL.ReferencesAccessFactory.GetInstance(this.project);
-            List<string> views = selectedAccess.GetViewsInProcedure(TableName);
+            List<string> views = selectedAccess.GetViewsInProcedure(ProcName);
             if (views.Count > 0)
             {
                 ndViews = new RadTreeNode("Views referenced in proc", false);
@@ -531,25 +531,25 @@ namespace SQutiLGUI.UserControls
         private void GetTriggers(string TableName)
         {
 
-            RadTreeNode ndTables = null;
+            RadTreeNode ndTriggers = null;
             DAL.IReferencesAccess selectedAccess = DAL.ReferencesAccessFactory.GetInstance(this.project);
-            List<string> tables = selectedAccess.GetTriggers(TableName);
-            if (tables.Count > 0)
+            List<string> triggers = selectedAccess.GetTriggers(TableName);
+            if (triggers.Count > 0)
             {
-                ndTables = new RadTreeNode("Triggers", false);
-                treeReferences.Nodes.Add(ndTables);
+                ndTriggers = new RadTreeNode("Triggers", false);
+                treeReferences.Nodes.Add(ndTriggers);
 
                 RadTreeNode ndChild;
-                foreach (string tablename in tables)
+                foreach (string triggername in triggers)
                 {
-                    ndChild = new RadTreeNode(tablename);
+                    ndChild = new RadTreeNode(triggername);
                     ndChild.Tag = "TR";
                     // Index 6 is trigger.png. Tag "TR" routes the double-click to TriggerSelected
                     // with the stored table.
                     ndChild.ImageIndex = 6;
-                    ndTables.Nodes.Add(ndChild);
+                    ndTriggers.Nodes.Add(ndChild);
                 }
-                ndTables.ExpandAll();
+                ndTriggers.ExpandAll();
             }
         }
 

@@ -89,13 +89,11 @@ namespace SQutiLGUI.UserControls
         private void ctlTableSpaceUsage_Load(object sender, EventArgs e)
         {
             BarSeries bs;
-            String name;
             foreach (LegendItem libase in cvSpaceUsed.ChartElement.LegendElement.Provider.LegendInfos)
             {
                 // Only BarSeries are added to this chart, so the cast holds for every legend item.
                 bs = (BarSeries)libase.Element;
-                name = bs.Name;
-                libase.Title = name;
+                libase.Title = bs.Name;
             }
         }
 
