@@ -146,7 +146,7 @@ namespace SQutiL.Tests
                 Call(main, "txtSearch_KeyDown", null, new KeyEventArgs(Keys.Return));
                 Assert.Equal(new[] { "Categories", "OrderLines", "Orders" }, Tables(main).Nodes.Select(n => n.Text));
 
-                Call(main, "radMenuItem1_Click_1", null, None);
+                Call(main, "radMenuItem1_Click", null, None);
                 Assert.Equal(10, Tables(main).Nodes.Count);
 
                 // Each letter moves to the next node starting with it, from the selected one.

@@ -309,7 +309,7 @@ namespace SQutiLGUI {
             this.radMenuItem1.Text = "Clear Filter";
             this.radMenuItem1.ToolTipText = "Clear Filter";
             this.radMenuItem1.Visibility = Telerik.WinControls.ElementVisibility.Visible;
-            this.radMenuItem1.Click += new System.EventHandler(this.radMenuItem1_Click_1);
+            this.radMenuItem1.Click += new System.EventHandler(this.radMenuItem1_Click);
             // 
             // toolTabStrip2
             // 

@@ -1111,7 +1111,7 @@ namespace SQutiLGUI
             LoadBrowser();
         }
 
-        private void radMenuItem1_Click_1(object sender, EventArgs e)
+        private void radMenuItem1_Click(object sender, EventArgs e)
         {
             // Clears the filter, then reloads every list unfiltered.
             txtSearch.Text = "";
