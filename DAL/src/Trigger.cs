@@ -56,7 +56,7 @@ namespace DAL
         }
 
         /// <summary>
-        /// No shown code subscribes this handler.
+        /// Nothing subscribes this handler.
         /// </summary>
         private void ForwardPropertyChanged(object sender, EventArgs e)
         {
