@@ -132,7 +132,6 @@ namespace DAL.SQLServer {
                 // to the caller and true is returned only on success.
                 connection.Open();
                 db.ExecuteNonQuery(sqlCommand, true);
-                connection.Close();
             } catch (Exception) {
                 throw;
             } finally {
@@ -157,7 +156,6 @@ namespace DAL.SQLServer {
             try {
                 connection.Open();
                 n = db.ExecuteNonQuery(sqlCommand, true);
-                connection.Close();
             } catch (Exception) {
                 throw;
             } finally {
