@@ -1,6 +1,6 @@
 namespace SQutiLGUI.UserControls
 {
-    partial class ctlTableDocument
+    partial class ctlColumnsDocument
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -75,14 +75,14 @@ namespace SQutiLGUI.UserControls
             this.ctlReferences1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.ctlReferences1.Name = "ctlReferences1";
             // 
-            // ctlTableDocument
+            // ctlColumnsDocument
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.splitContainer1);
             this.Controls.Add(this.txtDescription);
             this.Controls.Add(this.lblName);
-            this.Name = "ctlTableDocument";
+            this.Name = "ctlColumnsDocument";
             this.Size = new System.Drawing.Size(900, 600);
             this.splitContainer1.Panel1.ResumeLayout(false);
             this.splitContainer1.Panel2.ResumeLayout(false);
@@ -99,6 +99,6 @@ namespace SQutiLGUI.UserControls
         private System.Windows.Forms.TextBox txtDescription;
         private System.Windows.Forms.SplitContainer splitContainer1;
         private System.Windows.Forms.DataGridView gvColumns;
-        private SQutiLGUI.UserControls.ctlReferences ctlReferences1;
+        protected SQutiLGUI.UserControls.ctlReferences ctlReferences1;
     }
 }
